@@ -1,0 +1,26 @@
+using UnityEngine;
+
+[System.Serializable]
+public class AirBurst2 : MonoBehaviour
+{
+	/// <summary>
+	/// While the card animation runs, y is pinned one unit above yPos every frame.
+	/// </summary>
+	public float yPos;
+	public CardAnim airBurstScript;
+	
+	public virtual void Update()
+	{
+		if (airBurstScript.cardGo)
+		{
+			float newY = yPos + 1f;
+			Vector3 pos = gameObject.transform.position;
+			pos.y = newY;
+			gameObject.transform.position = pos;
+		}
+	}
+	
+	public virtual void Main()
+	{
+	}
+}

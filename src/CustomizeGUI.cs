@@ -1,0 +1,511 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using Boo.Lang;
+using Boo.Lang.Runtime;
+using UnityScript.Lang;
+using UnityEngine;
+
+public partial class CustomizeGUI : MonoBehaviour
+{
+	/// <summary>
+	/// Rebuilds the whole customisation screen from saved data; loadData must run first because
+	/// every later step reads the values it fills (worldNum, curTexNum, offsetX, gameSpeed and the
+	/// target positions).
+	/// </summary>
+	public virtual void reset()
+	{
+		loadData();
+		float num;
+		num = 0.4f;
+		Vector2 vector;
+		vector = patThumbColor.mainTextureOffset;
+		vector.x = num;
+		patThumbColor.mainTextureOffset = vector;
+		populateTexes();
+		float num2;
+		// Thumbnail offset is scaled by 1.0416666; e.g. offsetX 0.06 gives 1.0416666 * 0.54 =
+		// 0.5625.
+		num2 = 1.0416666f * (offsetX + 0.48f);
+		Vector2 vector2;
+		vector2 = patThumbColor.mainTextureOffset;
+		vector2.x = num2;
+		patThumbColor.mainTextureOffset = vector2;
+		bgMat[0].mainTexture = bg[worldNum];
+		i = 0;
+		while (i < 2)
+		{
+			float x;
+			// Background width is 98 scaled by the aspect multiplier, held between 1 and 2 so very
+			// wide or narrow screens cannot stretch it further.
+			x = 98 * Mathf.Clamp(aspectMult, 1, 2);
+			Vector3 localScale;
+			localScale = bgObj[i].transform.localScale;
+			localScale.x = x;
+			bgObj[i].transform.localScale = localScale;
+			float num3;
+			// Tiles sit side by side: tile 0 at x 0, tile 1 at 98 times the same clamped
+			// multiplier, so they stay touching at any width.
+			num3 = (float)checked(98 * i) * Mathf.Clamp(aspectMult, 1, 2);
+			Vector3 localPosition;
+			localPosition = bgObj[i].transform.localPosition;
+			localPosition.x = num3;
+			bgObj[i].transform.localPosition = localPosition;
+			i = checked(i + 1);
+		}
+		int r;
+		r = 1;
+		Color color;
+		color = introBG.color;
+		color.a = r;
+		introBG.color = color;
+		// Syncing oldState here keeps the first state check after a reset from seeing a stale
+		// change.
+		oldState = menuState;
+		setShip();
+		changePattern(curTexNum);
+		speedMat.mainTexture = speedHighlight[gameSpeed];
+		@base.transform.localPosition = tarBase;
+		boosters.transform.localPosition = tarBoosters;
+		pattern.transform.localPosition = tarPattern;
+		float x2;
+		x2 = tarMenuTabX;
+		Vector3 localPosition2;
+		localPosition2 = menuTab.transform.localPosition;
+		localPosition2.x = x2;
+		menuTab.transform.localPosition = localPosition2;
+		float y;
+		y = tarMenuTabY;
+		Vector3 localPosition3;
+		localPosition3 = menuTab.transform.localPosition;
+		localPosition3.y = y;
+		menuTab.transform.localPosition = localPosition3;
+		selectL.transform.localPosition = tarSelectL;
+		selectR.transform.localPosition = tarSelectR;
+		float x3;
+		x3 = tarPatternSelector;
+		Vector3 localPosition4;
+		localPosition4 = patternSelector.transform.localPosition;
+		localPosition4.x = x3;
+		patternSelector.transform.localPosition = localPosition4;
+		// Textures fill a two-row grid column by column; e.g. curTexNum 5 gives integer 5/2 = 2,
+		// so x 2.5, and 5 % 2 = 1, so y -1.5.
+		patHighLight.transform.localPosition = new Vector3(Mathf.Floor(curTexNum / 2) + 0.5f, checked(0 - curTexNum % 2) - 0.5f, 0);
+		float x4;
+		x4 = offsetX;
+		Vector3 localPosition5;
+		localPosition5 = offsetSlider.transform.localPosition;
+		localPosition5.x = x4;
+		offsetSlider.transform.localPosition = localPosition5;
+		// Read straight from prefs rather than loadData, so a phase just cleared by clearData is
+		// picked up.
+		gamePhase = PlayerPrefs.GetInt("GamePhase", 0);
+		customizeButton.transform.localPosition = customizeButtonTar;
+		float x5;
+		x5 = tarRBase;
+		Vector3 localPosition6;
+		localPosition6 = rBase.transform.localPosition;
+		localPosition6.x = x5;
+		rBase.transform.localPosition = localPosition6;
+		float x6;
+		x6 = tarGBase;
+		Vector3 localPosition7;
+		localPosition7 = gBase.transform.localPosition;
+		localPosition7.x = x6;
+		gBase.transform.localPosition = localPosition7;
+		float x7;
+		x7 = tarBBase;
+		Vector3 localPosition8;
+		localPosition8 = bBase.transform.localPosition;
+		localPosition8.x = x7;
+		bBase.transform.localPosition = localPosition8;
+		float x8;
+		x8 = tarRPat;
+		Vector3 localPosition9;
+		localPosition9 = rPat.transform.localPosition;
+		localPosition9.x = x8;
+		rPat.transform.localPosition = localPosition9;
+		float x9;
+		x9 = tarGPat;
+		Vector3 localPosition10;
+		localPosition10 = gPat.transform.localPosition;
+		localPosition10.x = x9;
+		gPat.transform.localPosition = localPosition10;
+		float x10;
+		x10 = tarBPat;
+		Vector3 localPosition11;
+		localPosition11 = bPat.transform.localPosition;
+		localPosition11.x = x10;
+		bPat.transform.localPosition = localPosition11;
+		float x11;
+		x11 = tarRGBboost;
+		Vector3 localPosition12;
+		localPosition12 = rgbBoost.transform.localPosition;
+		localPosition12.x = x11;
+		rgbBoost.transform.localPosition = localPosition12;
+		Camera.main.transform.localPosition = tarCam;
+		Camera.main.transform.rotation = tarCamRo;
+		// Alpha carries the on/off state (0 or 1), so the highlight shows only while sound is on.
+		sfxHighlight.material.SetColor("_TintColor", new Vector4(0.5f, 0.5f, 0.5f, sfx));
+		musicHighlight.material.SetColor("_TintColor", new Vector4(0.5f, 0.5f, 0.5f, music));
+		cusAScript.updateNumbers();
+		RenderSettings.fogColor = worldFog[worldNum];
+		platformMat.color = worldFog[worldNum];
+		patternInput = true;
+		patColorSwitcherPat.SetColor("_Emission", patColor);
+		sliderMat.SetColor("_Emission", new Vector4(0.5f, 0.5f, 0.5f, 1f));
+		curWorld = worldNum;
+		i = 0;
+		// Parks the ten level-select entries at z 1000 to hide them; lst and lsc may hold fewer
+		// than ten, hence the length checks.
+		while (i < 10)
+		{
+			levelBox[i].transform.localPosition = new Vector3(0f, 0f, 1000f);
+			float z;
+			z = 1000;
+			Vector3 localPosition13;
+			localPosition13 = lsn[i].transform.localPosition;
+			localPosition13.z = z;
+			lsn[i].transform.localPosition = localPosition13;
+			float z2;
+			z2 = 1000;
+			Vector3 localPosition14;
+			localPosition14 = lsa[i].transform.localPosition;
+			localPosition14.z = z2;
+			lsa[i].transform.localPosition = localPosition14;
+			if (i < Extensions.get_length(lst))
+			{
+				float z3;
+				z3 = 1000;
+				Vector3 localPosition15;
+				localPosition15 = lst[i].transform.localPosition;
+				localPosition15.z = z3;
+				lst[i].transform.localPosition = localPosition15;
+			}
+			if (i < Extensions.get_length(lsc))
+			{
+				float z4;
+				z4 = 1000;
+				Vector3 localPosition16;
+				localPosition16 = lsc[i].transform.localPosition;
+				localPosition16.z = z4;
+				lsc[i].transform.localPosition = localPosition16;
+			}
+			i = checked(i + 1);
+		}
+		// Set near the end so anything gated on go only runs once every position above is
+		// restored.
+		go = true;
+		setLights();
+	}
+
+	/// <summary>
+	/// Wipes saved progress and appearance back to defaults, then rebuilds the screen. The short
+	/// wait lets the selection flicker start first.
+	/// </summary>
+	public virtual IEnumerator clearData()
+	{
+		yield return (object)new WaitForSeconds(0.2f);
+		int j;
+		j = 0;
+		// Resets 60 level slots; a time of 99.99 acts as the "no time set" value.
+		while (j < 60)
+		{
+			PlayerPrefs.SetFloat(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Level", j), "Time"), 99.99f);
+			PlayerPrefs.SetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Level", j), "PantherFlag"), 0);
+			PlayerPrefs.SetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Level", j), "ArtCount"), 0);
+			j = checked(j + 1);
+		}
+		PlayerPrefs.SetInt("CinemaState", 0);
+		PlayerPrefs.SetInt("TutorialState", 0);
+		PlayerPrefs.SetInt("FromLS", 0);
+		PlayerPrefs.SetInt("MaxLevel", 0);
+		PlayerPrefs.SetInt("Level", 0);
+		PlayerPrefs.SetInt("GamePhase", 0);
+		PlayerPrefs.SetInt("ArtCount", 0);
+		maxLevel = 0;
+		worldNum = 0;
+		maxWorld = 0;
+		PlayerPrefs.SetFloat("BaseColor_R", 0.4f);
+		PlayerPrefs.SetFloat("BaseColor_G", 0.4f);
+		PlayerPrefs.SetFloat("BaseColor_B", 0.4f);
+		PlayerPrefs.SetFloat("PatColor_R", 1);
+		PlayerPrefs.SetFloat("PatColor_G", 0);
+		PlayerPrefs.SetFloat("PatColor_B", 0.3f);
+		// boosterColor is set in memory as well as in prefs, while base and pattern colours are
+		// only written to prefs and come back through reset's loadData.
+		boosterColor = new Vector4(0, 0.3f, 1, 1);
+		PlayerPrefs.SetFloat("BoostColor_R", 0);
+		PlayerPrefs.SetFloat("BoostColor_G", 0.3f);
+		PlayerPrefs.SetFloat("BoostColor_B", 1);
+		PlayerPrefs.SetInt("ShipNum", 3);
+		PlayerPrefs.SetInt("texture", 6);
+		PlayerPrefs.SetFloat("texScroll", -3.1f);
+		PlayerPrefs.SetFloat("offset", 0.06f);
+		// Written last among the prefs, just before reset, so loadData reads the full default set.
+		PlayerPrefs.SetInt("FirstTime", 666);
+		// Must follow the prefs writes, since reset reloads from them.
+		reset();
+		initAssetsPanther();
+		initAssets(1);
+		GC.Collect();
+	}
+
+	public virtual void sfxToggle()
+	{
+		// sfx is kept at 0 or 1 so it can serve as the highlight alpha as well as the flag.
+		if (sfx != 0)
+		{
+			sfx = 0;
+			gameObject.audio.enabled = false;
+		}
+		else
+		{
+			sfx = 1;
+			if (!gameObject.audio.enabled)
+			{
+				gameObject.audio.enabled = true;
+			}
+			// Plays only when turning sound on, after the source is re-enabled, so the blip can be
+			// heard.
+			audio.PlayOneShot(blip1);
+		}
+		PlayerPrefs.SetInt("Sfx", sfx);
+		sfxHighlight.material.SetColor("_TintColor", new Vector4(0.5f, 0.5f, 0.5f, sfx));
+	}
+
+	public virtual void setSpeed(int speed)
+	{
+		gameSpeed = speed;
+		PlayerPrefs.SetInt("GameSpeed", gameSpeed);
+		speedMat.mainTexture = speedHighlight[gameSpeed];
+	}
+
+	public virtual void musicToggle()
+	{
+		if (music != 0)
+		{
+			music = 0;
+			// Pause rather than Stop, so Play resumes the track where it left off.
+			musicObj.audio.Pause();
+		}
+		else
+		{
+			music = 1;
+			if (!musicObj.audio.enabled)
+			{
+				musicObj.audio.enabled = true;
+			}
+			musicObj.audio.Play();
+		}
+		PlayerPrefs.SetInt("Music", music);
+		musicHighlight.material.SetColor("_TintColor", new Vector4(0.5f, 0.5f, 0.5f, music));
+	}
+
+	public virtual void FixedUpdate()
+	{
+		bool @is;
+		@is = true;
+		// True only while menuState is "intro" and titleAni is set; times below count from
+		// moveTime.
+		if (@is == (menuState == "intro" && titleAni == @is))
+		{
+			if (Time.time - moveTime > 5)
+			{
+				// Timeline: fade the intro at 5 s, fade the title in from 6 s, set introLives at 7
+				// s, finish at 11 s.
+				introAnimation.fadeOff = true;
+			}
+			if (Time.time - moveTime > 6)
+			{
+				float a;
+				// Time.deltaTime * 2 eases alpha toward 1 over a few frames rather than jumping.
+				a = Mathf.Lerp(titleScreenMat.color.a, 1, Time.deltaTime * 2);
+				Color color;
+				color = titleScreenMat.color;
+				color.a = a;
+				titleScreenMat.color = color;
+			}
+			if (Time.time - moveTime > 7)
+			{
+				introLives = true;
+			}
+			if (Time.time - moveTime > 11)
+			{
+				menuState = "introOver";
+				int a2;
+				a2 = 0;
+				Color color2;
+				color2 = introBG.color;
+				color2.a = a2;
+				introBG.color = color2;
+				// Clearing titleAni stops this block from firing again and calling mainMenu every
+				// step.
+				titleAni = false;
+				mainMenu();
+			}
+		}
+	}
+
+	public virtual IEnumerator loading()
+	{
+		loadingScript.loadOn = true;
+		// Wait one fifth of a second so the loading overlay can show before the blocking load.
+		yield return (object)new WaitForSeconds(0.2f);
+		// With CinemaState 0, which clearData sets, scene 2 loads; any other value loads scene 1.
+		if (PlayerPrefs.GetInt("CinemaState", 0) == 0)
+		{
+			Application.LoadLevel(2);
+		}
+		else
+		{
+			Application.LoadLevel(1);
+		}
+	}
+
+	public virtual IEnumerator loadingCin(int which)
+	{
+		loadingScript.loadOn = true;
+		yield return (object)new WaitForSeconds(0.2f);
+		Application.LoadLevel(which);
+	}
+
+	public virtual IEnumerator selectionFlicker()
+	{
+		// Input is disabled while the flicker runs.
+		selectable = false;
+		if (selectionSubObj.animation.isPlaying)
+		{
+			// Rewinding restarts a flicker that is already playing, instead of letting it finish.
+			selectionSubObj.animation.Rewind("selectionFlicker");
+		}
+		selectionSubObj.animation.Play("selectionFlicker");
+		if (sfx != 0)
+		{
+			// The colour and options panels stay silent here.
+			if (menuState != "options2" && menuState != "base" && menuState != "pat")
+			{
+				if (menuState != "booster")
+				{
+					audio.PlayOneShot(blip1);
+				}
+			}
+		}
+		selected = "null";
+		yield return (object)new WaitForSeconds(0.3f);
+		// After 0.3 s it deselects only when something is still hit.
+		if (!string.IsNullOrEmpty(hitname))
+		{
+			deselection();
+		}
+	}
+
+	/// <summary>
+	/// Watches a button sequence for 2 s. Other code advances secretState; this loop only moves the
+	/// button to match each step.
+	/// </summary>
+	public virtual IEnumerator secretRoutine()
+	{
+		MonoBehaviour.print("start");
+		secretState = 1;
+		float timer;
+		timer = 0;
+		while (timer < 2f)
+		{
+			timer += Time.deltaTime;
+			if (secretState == 1)
+			{
+				float x;
+				x = -0.41f;
+				Vector3 localPosition;
+				localPosition = secretButton.transform.localPosition;
+				localPosition.x = x;
+				secretButton.transform.localPosition = localPosition;
+			}
+			else if (secretState == 2)
+			{
+				float x2;
+				x2 = 0.404f;
+				Vector3 localPosition2;
+				localPosition2 = secretButton.transform.localPosition;
+				localPosition2.x = x2;
+				secretButton.transform.localPosition = localPosition2;
+			}
+			else if (secretState == 3)
+			{
+				float x3;
+				x3 = -0.27f;
+				Vector3 localPosition3;
+				localPosition3 = secretButton.transform.localPosition;
+				localPosition3.x = x3;
+				secretButton.transform.localPosition = localPosition3;
+			}
+			else if (secretState == 4)
+			{
+				int x4;
+				x4 = 0;
+				Vector3 localPosition4;
+				localPosition4 = secretButton.transform.localPosition;
+				localPosition4.x = x4;
+				secretButton.transform.localPosition = localPosition4;
+				// Reaching step 4 gives 2 more seconds and moves on to step 5, so the second half
+				// has its own window.
+				timer -= 2f;
+				secretState = checked(secretState + 1);
+			}
+			else if (secretState == 5)
+			{
+				int x5;
+				x5 = 0;
+				Vector3 localPosition5;
+				localPosition5 = secretButton.transform.localPosition;
+				localPosition5.x = x5;
+				secretButton.transform.localPosition = localPosition5;
+			}
+			else if (secretState == 6)
+			{
+				float x6;
+				x6 = -0.41f;
+				Vector3 localPosition6;
+				localPosition6 = secretButton.transform.localPosition;
+				localPosition6.x = x6;
+				secretButton.transform.localPosition = localPosition6;
+			}
+			else if (secretState == 7)
+			{
+				float x7;
+				x7 = 0.71f;
+				Vector3 localPosition7;
+				localPosition7 = secretButton.transform.localPosition;
+				localPosition7.x = x7;
+				secretButton.transform.localPosition = localPosition7;
+			}
+			yield return (object)null;
+		}
+		// After time runs out, ending at step 3 gives Winner(1) and reaching step 8 gives
+		// Winner(2); any other state gives nothing.
+		if (secretState == 3)
+		{
+			Winner(1);
+			selectionObj.transform.localScale = new Vector3(1, 1, 1);
+			falseSelection(title);
+			StartCoroutine(selectionFlicker());
+		}
+		else if (secretState == 8)
+		{
+			Winner(2);
+			selectionObj.transform.localScale = new Vector3(1, 1, 1);
+			falseSelection(title);
+			StartCoroutine(selectionFlicker());
+		}
+		// Always resets the state and button position, whether or not the sequence matched.
+		secretState = 0;
+		float x8;
+		x8 = 0.71f;
+		Vector3 localPosition8;
+		localPosition8 = secretButton.transform.localPosition;
+		localPosition8.x = x8;
+		secretButton.transform.localPosition = localPosition8;
+		MonoBehaviour.print("end");
+	}
+}

@@ -1,0 +1,32 @@
+using System;
+using System.Runtime.CompilerServices;
+using UnityEngine;
+
+[Serializable]
+public partial class TitleScript : MonoBehaviour
+{
+	public Texture2D[] texes;
+
+	public Texture2D[] texesShadow;
+
+	public GameObject titlePlane;
+
+	public GameObject titlePlaneShad;
+
+	public TitleScript()
+	{
+	}
+
+	/// <summary>
+	/// worldNum indexes both arrays, so they need matching order and more than worldNum entries.
+	/// </summary>
+	public virtual void updateTitle(int worldNum)
+	{
+		titlePlane.renderer.material.mainTexture = texes[worldNum];
+		titlePlaneShad.renderer.material.mainTexture = texesShadow[worldNum];
+	}
+
+	public virtual void Main()
+	{
+	}
+}
