@@ -121,6 +121,56 @@ public partial class CredsGUI : MonoBehaviour
 		}
 	}
 	
+	public virtual void checkAdvance()
+	{
+		if (Time.time - lastTime >= dynTimeInc)
+		{
+			lastTime = Time.time;
+			letterAdvance++;
+			string _text = texty[whichText];
+			char _char = _text[letterAdvance];
+			// Codes: * pause, <NN card in, >NN card out, @NN animation, #NN the next NN characters
+			// at once, & the copyright sign, $ end of page.
+			if (_char == '*')
+			{
+				lastTime += dynPauseInc;
+			}
+			else if (_char == '<')
+			{
+				inCard(int.Parse(_text.Substring(letterAdvance + 1,2)));
+				letterAdvance += 2;
+			}
+			else if (_char == '>')
+			{
+				outCard(int.Parse(_text.Substring(letterAdvance + 1,2)));
+				letterAdvance += 2;
+			}
+			else if (_char == '@')
+			{
+				anim(int.Parse(_text.Substring(letterAdvance + 1,2)));
+				letterAdvance += 2;
+			}
+			else if (_char == '#')
+			{
+				int _count = int.Parse(_text.Substring(letterAdvance + 1,2));
+				dispText += _text.Substring(letterAdvance + 3,_count);
+				letterAdvance += 2 + _count;
+			}
+			else if (_char == '&')
+			{
+				dispText += "©";
+			}
+			else if (_char == '$')
+			{
+				nexty();
+			}
+			else
+			{
+				dispText += _char;
+			}
+		}
+	}
+	
 	public virtual void Update()
 	{
 		yf = Input.GetButton("Fire1");

@@ -193,7 +193,7 @@ public partial class CustomizeGUI : MonoBehaviour
 				// go appears to start the movement toward the targets set above. It is raised only
 				// after all of them are assigned.
 				go = true;
-				updateLS ();
+				StartCoroutine(updateLS());
 		}
 
 		/// <summary>

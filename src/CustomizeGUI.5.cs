@@ -520,35 +520,4 @@ public partial class CustomizeGUI : MonoBehaviour
 			}
 		}
 	}
-
-	[Serializable]
-	internal sealed partial class MoveGenerator : Boo.Lang.GenericGenerator<WaitForSeconds>
-	{
-		internal CustomizeGUI owner;
-
-		public MoveGenerator(CustomizeGUI self_)
-		{
-			owner = self_;
-		}
-
-		public override System.Collections.Generic.IEnumerator<WaitForSeconds> GetEnumerator()
-		{
-			return new MoveEnumerator(owner);
-		}
-
-		[Serializable]
-		internal sealed partial class MoveEnumerator : Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>, System.Collections.IEnumerator
-		{
-			internal float time;
-
-			internal Vector3 position;
-
-			internal CustomizeGUI owner;
-
-			public MoveEnumerator(CustomizeGUI self_)
-			{
-				owner = self_;
-			}
-		}
-	}
 }

@@ -105,63 +105,6 @@ public partial class CustomizeGUI : MonoBehaviour{
 		setLights();
 	}
 
-	IEnumerator clearData(){
-		yield return new WaitForSeconds(.2f);						
-		
-		// Sixty slots are reset here, which covers six worlds of ten levels each.
-		for (int i = 0; i < 60; i++){
-			PlayerPrefs.SetFloat("Level"+i+"Time",99.99f);
-			PlayerPrefs.SetInt("Level"+i+"PantherFlag",0);
-			PlayerPrefs.SetInt("Level"+i+"ArtCount",0);
-		}
-		PlayerPrefs.SetInt("CinemaState",0);
-		PlayerPrefs.SetInt("TutorialState",0);
-		PlayerPrefs.SetInt("FromLS",0);
-		PlayerPrefs.SetInt("MaxLevel",0);
-		PlayerPrefs.SetInt("Level",0);
-		PlayerPrefs.SetInt("GamePhase",0);
-		PlayerPrefs.SetInt("ArtCount",0);
-		maxLevel=0;
-		worldNum=0;
-		maxWorld=0;
-		PlayerPrefs.SetFloat("BaseColor_R",.4f);
-		PlayerPrefs.SetFloat("BaseColor_G",.4f);
-		PlayerPrefs.SetFloat("BaseColor_B",.4f);
-		PlayerPrefs.SetFloat("PatColor_R",1);
-		PlayerPrefs.SetFloat("PatColor_G",0);
-		PlayerPrefs.SetFloat("PatColor_B",.3f);
-		boosterColor = new Vector4(0,.3f,1,1);
-		PlayerPrefs.SetFloat("BoostColor_R",0);
-		PlayerPrefs.SetFloat("BoostColor_G",.3f);
-		PlayerPrefs.SetFloat("BoostColor_B",1);
-		PlayerPrefs.SetInt("ShipNum",3);
-		PlayerPrefs.SetInt("texture",6);
-		PlayerPrefs.SetFloat("texScroll",-3.1f);
-		PlayerPrefs.SetFloat("offset",.06f);
-		PlayerPrefs.SetInt("FirstTime",666);
-		reset();
-		initAssetsPanther();	
-		initAssets(1);
-		System.GC.Collect();
-	}
-	
-	IEnumerator selectionFlicker(){
-		selectable = false;
-		// If the flicker is already playing, it is rewound so each new selection restarts it from
-		// the first frame.
-		if (selectionSubObj.animation.isPlaying)
-			selectionSubObj.animation.Rewind("selectionFlicker");
-		selectionSubObj.animation.Play("selectionFlicker");
-		// The blip is muted in the colour and options2 screens.
-		if (sfx>0 && menuState != "options2" && menuState != "base" && menuState != "pat" && menuState != "booster")
-			audio.PlayOneShot(blip1);
-		selected = "null";
-		yield return new WaitForSeconds(.3f);
-		// After the 0.3 s flicker, the item is deselected only if something is still hit.
-		if (!string.IsNullOrEmpty(hitname))
-			deselection();
-	}
-	
 	IEnumerator doSecretAnim(){
 		print ("start");
 		secretState=1;
@@ -272,19 +215,9 @@ public partial class CustomizeGUI : MonoBehaviour{
 		StartCoroutine(loading());
 	}
 	
-	IEnumerator loadingCin(int which){
-		selectable=false;
-		yield return new WaitForSeconds(1);
-		PlayerPrefs.SetInt("Level",worldNum*10+selectedLevel);
-		saveData();								
-		System.GC.Collect();
-		yield return new WaitForSeconds(.3f);
-		StartCoroutine(loadingCin(which));
-	}
-	
 	
 	//menu transition
-	IEnumerator levelSelect(){
+	IEnumerator updateLS(){
 		lsnFunctionRunning=true;
 		selectable = false;
 		
@@ -381,6 +314,6 @@ public partial class CustomizeGUI : MonoBehaviour{
 		optionsXTar = new Vector3(-0.957f*Mathf.Clamp(aspectMult,1,2)+.25f,-.527f,3);
 		optionsVTar = new Vector3(0.957f*Mathf.Clamp(aspectMult,1,2)-.25f,-.527f,3);
 		go = true;
-		updateLS();
+		StartCoroutine(updateLS());
 	}
 }

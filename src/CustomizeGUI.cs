@@ -8,6 +8,215 @@ using UnityEngine;
 
 public partial class CustomizeGUI : MonoBehaviour
 {
+	public GameObject @base;
+	public GameObject boosters;
+	public GameObject pattern;
+	public GameObject menuTab;
+	public GameObject customizeButton;
+	public GameObject mainMenuObj;
+	public GameObject playButton;
+	public GameObject optionsButton;
+	public GameObject speedButton;
+	public GameObject sfxButton;
+	public GameObject musicButton;
+	public GameObject clearDataButton;
+	public GameObject areYouSure;
+	public GameObject secretButton;
+	public GameObject title;
+	public GameObject introObj;
+	public GameObject levelSelectObj;
+	public GameObject cusArtifactInfo;
+	public GameObject selectionObj;
+	public GameObject selectionSubObj;
+	public GameObject roButton;
+	public GameObject optionsX;
+	public GameObject optionsV;
+	public GameObject selectL;
+	public GameObject selectR;
+	public GameObject patternSelector;
+	public GameObject patColorSwitcher;
+	public GameObject patternList;
+	public GameObject patHighLight;
+	public GameObject offsetSlider;
+	public GameObject rBase;
+	public GameObject gBase;
+	public GameObject bBase;
+	public GameObject rPat;
+	public GameObject gPat;
+	public GameObject bPat;
+	public GameObject rgbBoost;
+	public GameObject rBaseSlider;
+	public GameObject gBaseSlider;
+	public GameObject bBaseSlider;
+	public GameObject rPatSlider;
+	public GameObject gPatSlider;
+	public GameObject bPatSlider;
+	public GameObject rgbBoostSlider;
+	public GameObject musicObj;
+	public GameObject[] bgObj;
+	public GameObject[] shipObj;
+	public GameObject[] levelBox;
+	public GameObject[] lsn;
+	public GameObject[] lsa;
+	public GameObject[] lst;
+	public GameObject[] lsc;
+	public Transform thumbPF;
+	public Transform thumbListTrans;
+	public Renderer sfxHighlight;
+	public Renderer musicHighlight;
+	public Renderer[] thumbRen;
+	public Material shipMat;
+	public Material boostMat;
+	public Material burstMat;
+	public Material flareMat;
+	public Material sliderMat;
+	public Material speedMat;
+	public Material patThumbColor;
+	public Material patColorSwitcherPat;
+	public Material patColorSwitcherMain;
+	public Material patternMenuButtonMat;
+	public Material menuTabColor;
+	public Material titleScreenMat;
+	public Material logoMat;
+	public Material introBG;
+	public Material platformMat;
+	public Material LStitle;
+	public Material[] bgMat;
+	public Texture2D[] texes;
+	public Texture2D[] bg;
+	public Texture2D[] shipAO;
+	public Texture2D[] speedHighlight;
+	public Texture2D[] patternMenuButtonTex;
+	public Texture2D[] LStitle_texes;
+	public Color[] worldFog;
+	public AudioClip blip1;
+	public AudioClip blip2;
+	public AudioClip blip3;
+	public AudioClip blip4;
+	public AudioClip startSound;
+	public intro_play introAnimation;
+	public LoadingScript loadingScript;
+	public CusAScript cusAScript;
+	public ThumbScript thumbScript;
+	public RaycastHit hit;
+	public Ray ray;
+	public DevType device;
+	public Color baseColor;
+	public Color patColor;
+	public Color boosterColor;
+	public Color curMenuTabColor;
+	public Color tarMenuTabColor;
+	public Vector3 point;
+	public Vector3 customizeButtonTar;
+	public Vector3 mainMenuObjTar;
+	public Vector3 levelSelectTar;
+	public Vector3 playButtonTar;
+	public Vector3 optionsButtonTar;
+	public Vector3 speedButtonTar;
+	public Vector3 sfxButtonTar;
+	public Vector3 musicButtonTar;
+	public Vector3 clearDataButtonTar;
+	public Vector3 areYouSureTar;
+	public Vector3 secretButtonTar;
+	public Vector3 optionsXTar;
+	public Vector3 optionsVTar;
+	public Vector3 roButtonTar;
+	public Vector3 cusArtifactInfoTar;
+	public Vector3 tarBase;
+	public Vector3 tarBoosters;
+	public Vector3 tarPattern;
+	public Vector3 tarBaseScale;
+	public Vector3 tarBoostersScale;
+	public Vector3 tarPatternScale;
+	public Vector3 tarSelectL;
+	public Vector3 tarSelectR;
+	public Vector3 tarX;
+	public Vector3 tarV;
+	public Vector3 tarCam;
+	public Vector3 tarPatternList;
+	public Quaternion tarCamRo;
+	public Vector2 beganPos;
+	public Vector2 endedPos;
+	public Vector2 lastPos;
+	public Vector2 deltaPos;
+	public float aspectMult;
+	public float xAdj;
+	public float yAdj;
+	public float tempAdj;
+	public float xTouch;
+	public float moveSpeed;
+	public float moveTime;
+	public float moveTime2;
+	public float touchTime;
+	public float touchTimeStart;
+	public float t;
+	public float duration = 0.3f;
+	public float shipTarX;
+	public float nextShipStartX;
+	public float shipRo;
+	public float bgTar;
+	public float offsetX;
+	public float patListDelta;
+	public float patListSelectedXpos;
+	public float sliderValue;
+	public float minSlider = -0.48f;
+	public float maxSlider = -1.44f;
+	public float boosterR;
+	public float boosterG;
+	public float boosterB;
+	public float tarPatternSelector;
+	public float tarPatColorSwitcher;
+	public float tarMenuTabX;
+	public float tarMenuTabY;
+	public float tarRGBboost;
+	public float tarRBase;
+	public float tarGBase;
+	public float tarBBase;
+	public float tarRPat;
+	public float tarGPat;
+	public float tarBPat;
+	public int i;
+	public int shipNum;
+	public int nextShip;
+	public int curAO;
+	public int curTexNum;
+	public int curWorld;
+	public int worldNum;
+	public int maxWorld;
+	public int maxLevel;
+	public int level;
+	public int oldLevel;
+	public int selectedLevel = 99;
+	public int gamePhase;
+	public int gameSpeed;
+	public int sfx;
+	public int music;
+	public int gameQuit;
+	public int secretState;
+	public int tutorialState;
+	public int cinemaState;
+	public int[] minArtLevel = new int[] {99, 99, 99, 99, 99, 99, 99};
+	public bool go;
+	public bool patSubGo;
+	public bool shipGo;
+	public bool LSgo;
+	public bool selectable;
+	public bool selectionOn;
+	public bool scrolling;
+	public bool holdable;
+	public bool introLives;
+	public bool titleAni = true;
+	public bool patternInput;
+	public bool levelSelectOn;
+	public bool lsnFunctionRunning;
+	public string menuState;
+	public string oldState;
+	public string hitname;
+	public string curSlider;
+	public string selected;
+	public string touchPhase;
+	public string patSubState;
+
 	/// <summary>
 	/// Rebuilds the whole customisation screen from saved data; loadData must run first because
 	/// every later step reads the values it fills (worldNum, curTexNum, offsetX, gameSpeed and the
@@ -507,5 +716,150 @@ public partial class CustomizeGUI : MonoBehaviour
 		localPosition8.x = x8;
 		secretButton.transform.localPosition = localPosition8;
 		MonoBehaviour.print("end");
+	}
+
+	public virtual void calcAspectMult()
+	{
+		float _width = Screen.width;
+		float _height = Screen.height;
+		aspectMult = _width / _height / 1.5f;
+		xAdj = _width / 480;
+		yAdj = _height / 320;
+	}
+
+	public virtual IEnumerator InitMenu()
+	{
+		return new OpenCustomizeGenerator(this).GetEnumerator();
+	}
+
+	public virtual void ApplyColors()
+	{
+		shipMat.color = baseColor;
+		shipMat.SetColor("_DecalColor", patColor);
+		patThumbColor.color = patColor;
+	}
+
+	public virtual void setShip()
+	{
+		Vector3 shipPos;
+		for (int s = 0; s < shipObj.Length; s++)
+		{
+			if (s != shipNum)
+			{
+				shipPos = shipObj[s].transform.position;
+				shipPos.z = -100;
+				shipObj[s].transform.position = shipPos;
+			}
+		}
+		shipPos = shipObj[shipNum].transform.position;
+		shipPos.x = 0;
+		shipPos.z = 0;
+		shipObj[shipNum].transform.position = shipPos;
+		shipMat.SetTexture("_MultTex", shipAO[shipNum]);
+		curAO = shipNum;
+		nextShip = shipNum;
+	}
+
+	public virtual void initAssets(int which)
+	{
+		setShip();
+		ApplyColors();
+		colorBoosters();
+		cusArtInfo();
+	}
+
+	public virtual void initAssetsPanther()
+	{
+		for (int n = 0; n < lsn.Length; n++)
+		{
+			LSNScript1 lso = lsn[n].GetComponent<LSNScript1>();
+			int panther = Mathf.Abs(PlayerPrefs.GetInt("Level" + (worldNum * 10 + n) + "PantherFlag", 0) - 1) * -1000;
+			Vector3 headPos = lso.pantherHead.localPosition;
+			headPos.z = panther;
+			lso.pantherHead.localPosition = headPos;
+		}
+	}
+
+	public virtual void setLights()
+	{
+		RenderSettings.ambientLight = worldFog[worldNum];
+	}
+
+	public virtual void changeShip(string dir)
+	{
+		if (dir == "R")
+		{
+			nextShip = shipNum + 1;
+			if (nextShip >= shipObj.Length)
+				nextShip = 0;
+			shipTarX = 10 * Mathf.Clamp(aspectMult, 1, 2);
+		}
+		else
+		{
+			nextShip = shipNum - 1;
+			if (nextShip < 0)
+				nextShip = shipObj.Length - 1;
+			shipTarX = -10 * Mathf.Clamp(aspectMult, 1, 2);
+		}
+		nextShipStartX = -shipTarX;
+		Vector3 shipPos = shipObj[nextShip].transform.position;
+		shipPos.z = 0;
+		shipObj[nextShip].transform.position = shipPos;
+		t = 0;
+		shipGo = true;
+	}
+
+	public virtual void changeWorld(string dir)
+	{
+		int newWorld = worldNum;
+		if (dir == "R")
+		{
+			if (worldNum < maxWorld)
+				newWorld = worldNum + 1;
+			else if (worldNum != 6)
+				newWorld = 6;
+		}
+		else
+		{
+			if (worldNum == 6)
+				newWorld = maxWorld;
+			else if (worldNum > 0)
+				newWorld = worldNum - 1;
+		}
+		if (newWorld == worldNum)
+			return;
+
+		worldNum = newWorld;
+		bgMat[1].mainTexture = bg[worldNum];
+		float bgX = 98 * Mathf.Clamp(aspectMult, 1, 2);
+		if (dir != "R")
+			bgX = -bgX;
+		Vector3 bgPos = bgObj[1].transform.localPosition;
+		bgPos.x = bgX;
+		bgObj[1].transform.localPosition = bgPos;
+		bgTar = -bgX;
+		LSgo = true;
+		LStitle.mainTexture = LStitle_texes[worldNum];
+		RenderSettings.fogColor = worldFog[worldNum];
+		platformMat.color = worldFog[worldNum];
+		setLights();
+		colorPatterns();
+		StartCoroutine(updateLS());
+	}
+
+	public virtual void PatToggle()
+	{
+		if (patSubState == "color")
+			patBrowserMenu();
+		else
+			patColorMenu();
+	}
+
+	public virtual void Winner(int phase)
+	{
+		if (gamePhase < phase)
+			gamePhase = phase;
+		if (PlayerPrefs.GetInt("GamePhase", 0) < phase)
+			PlayerPrefs.SetInt("GamePhase", phase);
 	}
 }

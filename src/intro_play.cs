@@ -52,14 +52,14 @@ if(fadeOff)
 	}
 }
 
-void Initiate()
+public void Initiate()
 {
 introCam.active = true;	
 go = true;
 startTime = Time.time;
 }
 
-void KillCam()
+public void KillCam()
 {
 introCam.active = false;	
 }

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+[System.Serializable]
+public class warpGateScript : MonoBehaviour
+{
+	public int gatePhase;
+}
