@@ -34,7 +34,11 @@ namespace UnityEngine
 		public void SetPixels(int x, int y, int blockWidth, int blockHeight, Color[] colors)
 		{
 			for (int j = 0; j < blockHeight; j++)
-				for (int i = 0; i < blockWidth; i++) pixels[(y + j) * width + x + i] = colors[j * blockWidth + i];
+				for (int i = 0; i < blockWidth; i++)
+				{
+					Color c = colors[j * blockWidth + i];
+					pixels[(y + j) * width + x + i] = new Color(Mathf.Clamp01(c.r), Mathf.Clamp01(c.g), Mathf.Clamp01(c.b), Mathf.Clamp01(c.a));
+				}
 		}
 
 		public Color GetPixel(int x, int y) { return pixels[y * width + x]; }

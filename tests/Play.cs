@@ -1,0 +1,60 @@
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// The stand-in's loop is one static world: tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+static class Play
+{
+	public static CustomizeGUI Gui
+	{
+		get { return GameObject.Find("GUI").GetComponent<CustomizeGUI>(); }
+	}
+
+	/// <summary>The menu of a saved game, started on the main menu (Quit 1).</summary>
+	public static CustomizeGUI MainMenu(int quit = 1)
+	{
+		Host.Start(0);
+		PlayerPrefs.SetInt("FirstTime", 666);
+		PlayerPrefs.SetInt("Quit", quit);
+		Host.Wait(5);
+		return Gui;
+	}
+
+	public static CustomizeGUI CustomizeMenu()
+	{
+		CustomizeGUI c = MainMenu(2);
+		Host.Click("V");
+		Host.Wait(1.5f);
+		Assert.Equal("cusMenu", c.menuState);
+		return c;
+	}
+
+	public static bool Shows(string name)
+	{
+		return Host.Clickable().Contains(name);
+	}
+
+	public static List<string> Events(string kind)
+	{
+		return Engine.events.Where(e => e.Key == kind).Select(e => e.Value).ToList();
+	}
+
+	public static bool Drawn(string texture)
+	{
+		return Engine.drawn.Any(d => d.texture && d.texture.name == texture);
+	}
+
+	public static void Near(Color expected, Color actual)
+	{
+		Assert.True((expected - actual).r * (expected - actual).r + (expected - actual).g * (expected - actual).g
+			+ (expected - actual).b * (expected - actual).b + (expected - actual).a * (expected - actual).a < 1e-4f, "expected " + expected + ", was " + actual);
+	}
+
+	public static Material SharedMaterial(string name)
+	{
+		return GameObject.Find(name).renderer.sharedMaterial;
+	}
+}
