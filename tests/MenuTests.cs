@@ -9,14 +9,15 @@ public class MenuTests
 	public void FirstStartSavesDefaultsShowsLoadingThenIntroThenMainMenu()
 	{
 		Host.Start(0);
-		Host.Wait(1);
+		Host.Wait(2);
+		Assert.Equal("cusMenu", Play.Gui.menuState);
 		Assert.Equal(666, PlayerPrefs.GetInt("FirstTime"));
 		Assert.Equal(3, PlayerPrefs.GetInt("ShipNum"));
 		Assert.Equal(6, PlayerPrefs.GetInt("texture"));
 		Assert.Equal(0.06f, PlayerPrefs.GetFloat("offset"));
 		Assert.Equal(99.99f, PlayerPrefs.GetFloat("Level59Time"));
 		Assert.True(Play.Drawn("loadingScreen"));
-		Host.Wait(2.2f);
+		Host.Wait(1.2f);
 		Assert.False(Play.Drawn("loadingScreen"));
 		CustomizeGUI c = Play.Gui;
 		Host.Wait(1.5f);
@@ -92,6 +93,7 @@ public class MenuTests
 		Assert.Equal(99.99f, PlayerPrefs.GetFloat("Level3Time"));
 		Assert.Equal(3, c.shipNum);
 		Assert.Equal(Vector3.zero, c.shipObj[3].transform.position);
+		Assert.Equal(-1000, c.lsn[2].GetComponent<LSNScript1>().pantherHead.localPosition.z);
 	}
 
 	static void Secret(int clicks)
@@ -175,6 +177,7 @@ public class MenuTests
 		Assert.Same(c.bg[6], c.bgMat[1].mainTexture);
 		Assert.Same(c.LStitle_texes[6], c.LStitle.mainTexture);
 		Assert.Equal(c.worldFog[6], RenderSettings.fogColor);
+		Assert.Equal(c.worldFog[6], RenderSettings.ambientLight);
 		Assert.True(c.bgObj[1].transform.localPosition.x > 10);
 		Host.Wait(1.5f);
 		Assert.Equal(0, c.bgObj[0].transform.localPosition.x);
@@ -351,6 +354,7 @@ public class MenuTests
 		Assert.True(Play.Drawn("loadingScreen"));
 		Host.Wait(0.3f);
 		Assert.Equal(2, Application.loadedLevel);
+		Assert.NotNull(GameObject.Find("MusicSource(Clone)"));
 
 		c = Play.CustomizeMenu();
 		PlayerPrefs.SetInt("CinemaState", 1);

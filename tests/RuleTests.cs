@@ -1,0 +1,140 @@
+using System;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// The rules the menu jobs rest on (end of JOBS.md).
+public class RuleTests
+{
+	static CustomizeGUI Submenu(string tab, Action save = null)
+	{
+		Host.Start(0);
+		PlayerPrefs.SetInt("FirstTime", 666);
+		PlayerPrefs.SetInt("Quit", 2);
+		save?.Invoke();
+		Host.Wait(5);
+		Host.Click("V");
+		Host.Wait(1.5f);
+		CustomizeGUI c = Play.Gui;
+		Host.Click("customize");
+		Host.Wait(1.2f);
+		if (tab != "base")
+		{
+			Host.Click(tab);
+			Host.Wait(1.2f);
+		}
+		return c;
+	}
+
+	[Fact]
+	public void SliderKnobPlacementAndReadingAreInverse()
+	{
+		CustomizeGUI c = Submenu("base", () =>
+		{
+			PlayerPrefs.SetFloat("BaseColor_G", 0.25f);
+			PlayerPrefs.SetFloat("PatColor_B", 0.75f);
+		});
+		Assert.Equal(0.24f, c.gBaseSlider.transform.localPosition.x, 4);
+		// Pixel 85 + 310 * 0.75 on the bar reads 0.75.
+		Host.Drag("g_base", 317.5f - 240);
+		Assert.Equal(0.75f, c.baseColor.g, 3);
+		Assert.Equal(-0.24f, c.gBaseSlider.transform.localPosition.x, 3);
+		// Past the bar's ends the knob stops at the end.
+		Host.Drag("g_base", -220);
+		Assert.Equal(0, c.baseColor.g, 3);
+		Host.Click("pattern");
+		Host.Wait(1.2f);
+		Assert.Equal(-0.24f, c.bPatSlider.transform.localPosition.x, 4);
+	}
+
+	[Fact]
+	public void BoosterHueBySixthsAndTheSliderReadBack()
+	{
+		CustomizeGUI c = Submenu("boosters", () =>
+		{
+			PlayerPrefs.SetFloat("BoostColor_R", 0);
+			PlayerPrefs.SetFloat("BoostColor_G", 0);
+			PlayerPrefs.SetFloat("BoostColor_B", 1);
+		});
+		// The knob is put back from the saved colour: blue sits a third along.
+		Assert.Equal(0.333f, c.sliderValue);
+		Assert.Equal(0.48f - 0.96f * 0.333f, c.rgbBoostSlider.transform.localPosition.x);
+		float Pixel(float value) => 85 + 310 * value - 240;
+		Host.Drag("RGB_boost", Pixel(0));
+		Play.Near(new Color(1, 0, 0, 1), c.boosterColor);
+		Host.Drag("RGB_boost", Pixel(1 / 3f));
+		Play.Near(new Color(0, 0, 1, 1), c.boosterColor);
+		Host.Drag("RGB_boost", Pixel(0.5f));
+		Play.Near(new Color(0, 1, 1, 1), c.boosterColor);
+		Host.Drag("RGB_boost", Pixel(0.9f));
+		Play.Near(new Color(1, 0.6f, 0, 1), c.boosterColor);
+	}
+
+	[Fact]
+	public void LevelSlotsShowPlayedAndMaxLevelWithTimesFromPhaseTwo()
+	{
+		Host.Start(0);
+		PlayerPrefs.SetInt("FirstTime", 666);
+		PlayerPrefs.SetInt("Quit", 2);
+		for (int i = 0; i < 10; i++) PlayerPrefs.SetFloat("Level" + i + "Time", 99.99f);
+		PlayerPrefs.SetFloat("Level1Time", 12.34f);
+		PlayerPrefs.SetInt("Level1PantherFlag", 1);
+		PlayerPrefs.SetInt("MaxLevel", 3);
+		PlayerPrefs.SetInt("GamePhase", 2);
+		Host.Wait(5);
+		CustomizeGUI c = Play.Gui;
+		Assert.Equal(new[] { "level1", "level3" }, Host.Clickable().FindAll(n => n.StartsWith("level") && n != "levelSelect"));
+		LSNScript1 time = c.lsn[1].GetComponent<LSNScript1>();
+		Assert.True(time.printOutput && time.wRen.enabled);
+		Assert.Equal(new[] { "digit1", "digit2", "digit10", "digit3", "digit4" },
+			new[] { time.wRen, time.xRen, time.yRen, time.zRen, time.zzRen }.Select(r => r.material.mainTexture.name));
+		Assert.Equal(0, time.pantherHead.localPosition.z);
+		Assert.Equal(-1000, c.lsn[3].GetComponent<LSNScript1>().pantherHead.localPosition.z);
+		Assert.False(c.lsn[2].GetComponent<LSNScript1>().printOutput);
+		Assert.False(c.lsn[2].GetComponent<LSNScript1>().zzRen.enabled);
+		Assert.Equal(1000, c.levelBox[2].transform.localPosition.z);
+		Assert.False(c.lsa[1].GetComponent<LSAScript1>().printOutput);
+	}
+
+	static void Touch(Vector2 at, TouchPhase phase, Vector2 delta = default)
+	{
+		Input.touches = new[] { new UnityEngine.Touch { position = at, phase = phase, deltaPosition = delta } };
+		Engine.Frame(Host.Frame);
+		Input.touches = new UnityEngine.Touch[0];
+	}
+
+	static Vector2 On(string name)
+	{
+		return (Vector2)Host.ScreenPoint(Host.Find(name)).Value;
+	}
+
+	[Fact]
+	public void TouchesDriveTheMenuAsTheMouseDoes()
+	{
+		CustomizeGUI c = Play.MainMenu();
+		c.device = DevType.iPhone;
+		Vector2 options = On("options");
+		Touch(options, TouchPhase.Began);
+		Touch(options, TouchPhase.Ended);
+		Host.Wait(1.2f);
+		Assert.Equal("options", c.menuState);
+		Vector2 sfx = On("SFX");
+		Touch(sfx, TouchPhase.Began);
+		Touch(sfx, TouchPhase.Ended);
+		Assert.Equal(0, PlayerPrefs.GetInt("Sfx"));
+
+		c = Submenu("base");
+		c.device = DevType.iPhone;
+		Vector2 bar = On("r_base");
+		Touch(bar, TouchPhase.Began);
+		for (int i = 1; i <= 5; i++) Touch(bar - new Vector2(31 * i, 0), TouchPhase.Moved, new Vector2(-31, 0));
+		Touch(bar - new Vector2(155, 0), TouchPhase.Ended);
+		Assert.Equal(0, c.shipMat.color.r, 3);
+		Host.Wait(0.5f);
+		Vector2 ship = On("shipButton");
+		Touch(ship, TouchPhase.Began);
+		Touch(ship, TouchPhase.Ended);
+		Host.Wait(1.2f);
+		Assert.Equal("cusMenu", c.menuState);
+	}
+}
