@@ -155,22 +155,17 @@ public static partial class Scenes
 
 		// Textures (JOBS 25).
 		Transform textures = Obj("Textures").transform;
-		GameObject atlas = Obj("Atlas", textures, 0, 8, 50);
-		Quad(atlas);
-		Rend(atlas);
-		Add<textureAtlas>(atlas).number = 5;
-		GameObject atlasStart = Obj("AtlasOnStart", textures, 1, 8, 50);
-		Quad(atlasStart);
-		Rend(atlasStart);
-		Add<textureAtlas_onStart>(atlasStart).number = 6;
-		GameObject atlasNum = Obj("AtlasNumbers", textures, 2, 8, 50);
-		Quad(atlasNum);
-		Rend(atlasNum);
-		Add<atlasNumbers>(atlasNum).number = 1;
-		GameObject atlasPix = Obj("AtlasPix", textures, 3, 8, 50);
-		Quad(atlasPix);
-		Rend(atlasPix);
-		Add<textureAtlas_Pix>(atlasPix).number = 12;
+		GameObject Tile(string name, float x)
+		{
+			GameObject go = Obj(name, textures, x, 8, 50);
+			Quad(go);
+			Rend(go);
+			return go;
+		}
+		Add<textureAtlas>(Tile("Atlas", 0)).number = 5;
+		Add<textureAtlas_onStart>(Tile("AtlasOnStart", 1)).number = 6;
+		Add<atlasNumbers>(Tile("AtlasNumbers", 2)).number = 1;
+		Add<textureAtlas_Pix>(Tile("AtlasPix", 3)).number = 12;
 		GameObject shift = Obj("PixelShift", textures, 4, 8, 50);
 		Texture2D lightMap = Tex("lightMap");
 		Color[] grey = new Color[16];

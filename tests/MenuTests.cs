@@ -135,12 +135,7 @@ public class MenuTests
 	[Fact]
 	public void LevelSelectShowsTheWorldsPlayedSlotsAndOpensCustomizing()
 	{
-		Host.Start(0);
-		SaveWorldOne(0);
-		PlayerPrefs.SetInt("FirstTime", 666);
-		PlayerPrefs.SetInt("Quit", 1);
-		Host.Wait(4.5f);
-		CustomizeGUI c = Play.Gui;
+		CustomizeGUI c = Play.MainMenu(1, () => SaveWorldOne(0));
 		Host.Click("levelSelect");
 		Host.Wait(1.5f);
 		Assert.Equal(new[] { "level0", "level4" }, Host.Clickable().Where(n => n.StartsWith("level") && n != "levelSelect"));
@@ -164,13 +159,11 @@ public class MenuTests
 	[Fact]
 	public void WorldChangeSlidesBackgroundsAndRefillsSlots()
 	{
-		Host.Start(0);
-		SaveWorldOne(2);
-		PlayerPrefs.SetInt("FirstTime", 666);
-		PlayerPrefs.SetInt("Quit", 2);
-		PlayerPrefs.SetInt("CinemaState", 2);
-		Host.Wait(4.5f);
-		CustomizeGUI c = Play.Gui;
+		CustomizeGUI c = Play.MainMenu(2, () =>
+		{
+			SaveWorldOne(2);
+			PlayerPrefs.SetInt("CinemaState", 2);
+		});
 		Assert.Equal(1, c.worldNum);
 		Host.Click("select_R");
 		Assert.Equal(6, c.worldNum);
@@ -196,14 +189,12 @@ public class MenuTests
 	[Fact]
 	public void WorldSixOpensTutorialsAndLoadsCinematics()
 	{
-		Host.Start(0);
-		PlayerPrefs.SetInt("FirstTime", 666);
-		PlayerPrefs.SetInt("Quit", 2);
-		PlayerPrefs.SetInt("Level", 60);
-		PlayerPrefs.SetInt("TutorialState", 2);
-		PlayerPrefs.SetInt("CinemaState", 5);
-		Host.Wait(4.5f);
-		CustomizeGUI c = Play.Gui;
+		CustomizeGUI c = Play.MainMenu(2, () =>
+		{
+			PlayerPrefs.SetInt("Level", 60);
+			PlayerPrefs.SetInt("TutorialState", 2);
+			PlayerPrefs.SetInt("CinemaState", 5);
+		});
 		Assert.Equal(6, c.worldNum);
 		Host.Click("level1");
 		Host.Click("level1");
@@ -250,9 +241,7 @@ public class MenuTests
 	[Fact]
 	public void BaseSlidersSetTheShipsBaseColour()
 	{
-		CustomizeGUI c = Play.CustomizeMenu();
-		Host.Click("customize");
-		Host.Wait(1.2f);
+		CustomizeGUI c = Play.Submenu("base");
 		Assert.Equal("base", c.menuState);
 		Host.Drag("r_base", -155);
 		Assert.Equal(0, c.shipMat.color.r, 3);
@@ -265,11 +254,7 @@ public class MenuTests
 	[Fact]
 	public void PatternBrowserScrollsPicksAndTheSlidersColour()
 	{
-		CustomizeGUI c = Play.CustomizeMenu();
-		Host.Click("customize");
-		Host.Wait(1.2f);
-		Host.Click("pattern");
-		Host.Wait(1.2f);
+		CustomizeGUI c = Play.Submenu("pattern");
 		Assert.Equal("pat", c.menuState);
 		Host.Drag("r_pat", -155);
 		Assert.Equal(0, c.shipMat.GetColor("_DecalColor").r, 3);
@@ -301,11 +286,7 @@ public class MenuTests
 	[Fact]
 	public void BoosterSliderSetsTheHueOnAllBoosterMaterials()
 	{
-		CustomizeGUI c = Play.CustomizeMenu();
-		Host.Click("customize");
-		Host.Wait(1.2f);
-		Host.Click("boosters");
-		Host.Wait(1.2f);
+		CustomizeGUI c = Play.Submenu("boosters");
 		Assert.Equal("booster", c.menuState);
 		// The bar runs from pixel 85 to 395: a quarter of the way is blue with half red.
 		Host.Drag("RGB_boost", -77.5f);
@@ -356,8 +337,7 @@ public class MenuTests
 		Assert.Equal(2, Application.loadedLevel);
 		Assert.NotNull(GameObject.Find("MusicSource(Clone)"));
 
-		c = Play.CustomizeMenu();
-		PlayerPrefs.SetInt("CinemaState", 1);
+		c = Play.CustomizeMenu(() => PlayerPrefs.SetInt("CinemaState", 1));
 		Host.Click("V");
 		Host.Wait(2);
 		Assert.Equal(1, Application.loadedLevel);
@@ -385,13 +365,11 @@ public class MenuTests
 		Assert.Null(GameObject.Find("Intro"));
 		Assert.Equal(0, PlayerPrefs.GetInt("Quit"));
 
-		Host.Start(0);
-		PlayerPrefs.SetInt("FirstTime", 666);
-		PlayerPrefs.SetInt("Quit", 2);
-		PlayerPrefs.SetInt("Level", 23);
-		PlayerPrefs.SetInt("MaxLevel", 23);
-		Host.Wait(4.5f);
-		c = Play.Gui;
+		c = Play.MainMenu(2, () =>
+		{
+			PlayerPrefs.SetInt("Level", 23);
+			PlayerPrefs.SetInt("MaxLevel", 23);
+		});
 		Assert.Equal("levelSelect", c.menuState);
 		Assert.Equal(2, c.worldNum);
 		Assert.True(Play.Shows("level3"));

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
@@ -13,22 +14,37 @@ static class Play
 		get { return GameObject.Find("GUI").GetComponent<CustomizeGUI>(); }
 	}
 
-	/// <summary>The menu of a saved game, started on the main menu (Quit 1).</summary>
-	public static CustomizeGUI MainMenu(int quit = 1)
+	/// <summary>The menu of a saved game, started on the main menu (Quit 1) or level select (Quit 2).</summary>
+	public static CustomizeGUI MainMenu(int quit = 1, Action save = null)
 	{
 		Host.Start(0);
 		PlayerPrefs.SetInt("FirstTime", 666);
 		PlayerPrefs.SetInt("Quit", quit);
+		save?.Invoke();
 		Host.Wait(5);
 		return Gui;
 	}
 
-	public static CustomizeGUI CustomizeMenu()
+	public static CustomizeGUI CustomizeMenu(Action save = null)
 	{
-		CustomizeGUI c = MainMenu(2);
+		CustomizeGUI c = MainMenu(2, save);
 		Host.Click("V");
 		Host.Wait(1.5f);
 		Assert.Equal("cusMenu", c.menuState);
+		return c;
+	}
+
+	/// <summary>The base menu, or from it the "pattern" or "boosters" tab.</summary>
+	public static CustomizeGUI Submenu(string tab, Action save = null)
+	{
+		CustomizeGUI c = CustomizeMenu(save);
+		Host.Click("customize");
+		Host.Wait(1.2f);
+		if (tab != "base")
+		{
+			Host.Click(tab);
+			Host.Wait(1.2f);
+		}
 		return c;
 	}
 

@@ -6,30 +6,10 @@ using Xunit;
 // The rules the menu jobs rest on (end of JOBS.md).
 public class RuleTests
 {
-	static CustomizeGUI Submenu(string tab, Action save = null)
-	{
-		Host.Start(0);
-		PlayerPrefs.SetInt("FirstTime", 666);
-		PlayerPrefs.SetInt("Quit", 2);
-		save?.Invoke();
-		Host.Wait(5);
-		Host.Click("V");
-		Host.Wait(1.5f);
-		CustomizeGUI c = Play.Gui;
-		Host.Click("customize");
-		Host.Wait(1.2f);
-		if (tab != "base")
-		{
-			Host.Click(tab);
-			Host.Wait(1.2f);
-		}
-		return c;
-	}
-
 	[Fact]
 	public void SliderKnobPlacementAndReadingAreInverse()
 	{
-		CustomizeGUI c = Submenu("base", () =>
+		CustomizeGUI c = Play.Submenu("base", () =>
 		{
 			PlayerPrefs.SetFloat("BaseColor_G", 0.25f);
 			PlayerPrefs.SetFloat("PatColor_B", 0.75f);
@@ -50,7 +30,7 @@ public class RuleTests
 	[Fact]
 	public void BoosterHueBySixthsAndTheSliderReadBack()
 	{
-		CustomizeGUI c = Submenu("boosters", () =>
+		CustomizeGUI c = Play.Submenu("boosters", () =>
 		{
 			PlayerPrefs.SetFloat("BoostColor_R", 0);
 			PlayerPrefs.SetFloat("BoostColor_G", 0);
@@ -73,16 +53,14 @@ public class RuleTests
 	[Fact]
 	public void LevelSlotsShowPlayedAndMaxLevelWithTimesFromPhaseTwo()
 	{
-		Host.Start(0);
-		PlayerPrefs.SetInt("FirstTime", 666);
-		PlayerPrefs.SetInt("Quit", 2);
-		for (int i = 0; i < 10; i++) PlayerPrefs.SetFloat("Level" + i + "Time", 99.99f);
-		PlayerPrefs.SetFloat("Level1Time", 12.34f);
-		PlayerPrefs.SetInt("Level1PantherFlag", 1);
-		PlayerPrefs.SetInt("MaxLevel", 3);
-		PlayerPrefs.SetInt("GamePhase", 2);
-		Host.Wait(5);
-		CustomizeGUI c = Play.Gui;
+		CustomizeGUI c = Play.MainMenu(2, () =>
+		{
+			for (int i = 0; i < 10; i++) PlayerPrefs.SetFloat("Level" + i + "Time", 99.99f);
+			PlayerPrefs.SetFloat("Level1Time", 12.34f);
+			PlayerPrefs.SetInt("Level1PantherFlag", 1);
+			PlayerPrefs.SetInt("MaxLevel", 3);
+			PlayerPrefs.SetInt("GamePhase", 2);
+		});
 		Assert.Equal(new[] { "level1", "level3" }, Host.Clickable().FindAll(n => n.StartsWith("level") && n != "levelSelect"));
 		LSNScript1 time = c.lsn[1].GetComponent<LSNScript1>();
 		Assert.True(time.printOutput && time.wRen.enabled);
@@ -123,7 +101,7 @@ public class RuleTests
 		Touch(sfx, TouchPhase.Ended);
 		Assert.Equal(0, PlayerPrefs.GetInt("Sfx"));
 
-		c = Submenu("base");
+		c = Play.Submenu("base");
 		c.device = DevType.iPhone;
 		Vector2 bar = On("r_base");
 		Touch(bar, TouchPhase.Began);
