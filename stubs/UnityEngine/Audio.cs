@@ -19,7 +19,6 @@ namespace UnityEngine
 	{
 		public AudioClip clip;
 		public bool loop;
-		public float volume = 1;
 		bool playing;
 		float startedAt, position;
 

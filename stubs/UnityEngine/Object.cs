@@ -45,10 +45,6 @@ namespace UnityEngine
 			if (go) go.transform.root.gameObject.keepOnLoad = true;
 		}
 
-		public static Object Instantiate(Object original)
-		{
-			return Engine.Clone(original, null, null);
-		}
 
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
@@ -88,15 +84,11 @@ namespace UnityEngine
 	public sealed class GameObject : Object
 	{
 		public int layer;
-		public string tag = "Untagged";
 		internal bool activeSelf = true;
 		internal bool keepOnLoad;
 		internal bool isAsset;
 		internal List<Component> components = new List<Component>();
 
-		public GameObject() : this("New Game Object")
-		{
-		}
 
 		public GameObject(string name)
 		{
@@ -121,10 +113,6 @@ namespace UnityEngine
 			set { activeSelf = value; }
 		}
 
-		public void SetActive(bool value)
-		{
-			activeSelf = value;
-		}
 
 		public bool activeInHierarchy
 		{
@@ -191,13 +179,7 @@ namespace UnityEngine
 		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
 		public Animation animation { get { return GetComponent<Animation>(); } }
 		public Camera camera { get { return GetComponent<Camera>(); } }
-		public Collider collider { get { return GetComponent<Collider>(); } }
-		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
 
-		public void SendMessage(string methodName)
-		{
-			SendMessage(methodName, null);
-		}
 
 		public void SendMessage(string methodName, object value)
 		{
@@ -232,7 +214,6 @@ namespace UnityEngine
 		public GameObject gameObject;
 
 		public Transform transform { get { return gameObject.transform; } }
-		public string tag { get { return gameObject.tag; } }
 
 		public new string name
 		{
@@ -249,8 +230,6 @@ namespace UnityEngine
 		public AudioSource audio { get { return gameObject.audio; } }
 		public Animation animation { get { return gameObject.animation; } }
 		public Camera camera { get { return gameObject.camera; } }
-		public Collider collider { get { return gameObject.collider; } }
-		public Rigidbody rigidbody { get { return gameObject.rigidbody; } }
 
 		public void SendMessage(string methodName, object value = null)
 		{
@@ -287,11 +266,6 @@ namespace UnityEngine
 			return Engine.StartCoroutine(this, routine);
 		}
 
-		public void StopAllCoroutines()
-		{
-			foreach (Coroutine c in Engine.coroutines)
-				if (c.owner == this) c.done = true;
-		}
 
 		public void InvokeRepeating(string methodName, float time, float repeatRate)
 		{

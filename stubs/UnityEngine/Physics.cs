@@ -144,10 +144,6 @@ namespace UnityEngine
 			return hitInfo.collider != null;
 		}
 
-		public static bool Raycast(Vector3 origin, Vector3 direction, float distance = float.PositiveInfinity, int layerMask = -1)
-		{
-			return Raycast(origin, direction, out RaycastHit hit, distance, layerMask);
-		}
 
 		internal static void Step(float dt)
 		{

@@ -21,7 +21,6 @@ namespace UnityEngine
 			pixels = new Color[width * height];
 		}
 
-		public Color[] GetPixels() { return GetPixels(0, 0, width, height); }
 
 		public Color[] GetPixels(int x, int y, int blockWidth, int blockHeight)
 		{

@@ -1,11 +1,10 @@
 // Stand-in for the Unity engine (UnityEngine): the transform hierarchy.
 // Written from the callers in src/ and example/; not Unity's code.
-using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public class Transform : Component, IEnumerable
+	public class Transform : Component
 	{
 		public Vector3 localPosition;
 		public Quaternion localRotation = Quaternion.identity;
@@ -41,11 +40,8 @@ namespace UnityEngine
 			get { return parentTransform == null ? this : parentTransform.root; }
 		}
 
-		public int childCount { get { return children.Count; } }
 
-		public Transform GetChild(int index) { return children[index]; }
 
-		public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
 
 		public Vector3 TransformPoint(Vector3 p)
 		{
@@ -60,7 +56,6 @@ namespace UnityEngine
 			return new Vector3(Div(v.x, localScale.x), Div(v.y, localScale.y), Div(v.z, localScale.z));
 		}
 
-		public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
 
 		public Vector3 position
 		{
@@ -79,11 +74,6 @@ namespace UnityEngine
 			get { return parentTransform == null ? localScale : Vector3.Scale(parentTransform.lossyScale, localScale); }
 		}
 
-		public Vector3 eulerAngles
-		{
-			get { return rotation.eulerAngles; }
-			set { rotation = Quaternion.Euler(value); }
-		}
 
 		public Vector3 localEulerAngles
 		{
@@ -92,8 +82,6 @@ namespace UnityEngine
 		}
 
 		public Vector3 forward { get { return rotation * Vector3.forward; } }
-		public Vector3 right { get { return rotation * Vector3.right; } }
-		public Vector3 up { get { return rotation * Vector3.up; } }
 
 		public Transform Find(string path)
 		{
