@@ -157,7 +157,7 @@ public static partial class Scenes
 		c.shipObj = new GameObject[11];
 		for (int i = 0; i < 11; i++)
 		{
-			c.shipObj[i] = Obj("ship" + i, null, 10, 0, -100);
+			c.shipObj[i] = Obj("ship" + i, null, 0, 0, -100);
 			Rend(c.shipObj[i], c.shipMat);
 			Rend(Obj("booster", c.shipObj[i].transform, 0, 0, -2), c.boostMat);
 		}

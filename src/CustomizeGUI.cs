@@ -802,9 +802,7 @@ public partial class CustomizeGUI : MonoBehaviour
 			shipTarX = -10 * Mathf.Clamp(aspectMult, 1, 2);
 		}
 		nextShipStartX = -shipTarX;
-		Vector3 shipPos = shipObj[nextShip].transform.position;
-		shipPos.z = 0;
-		shipObj[nextShip].transform.position = shipPos;
+		shipObj[nextShip].transform.position = new Vector3(nextShipStartX, shipObj[nextShip].transform.position.y, 0);
 		t = 0;
 		shipGo = true;
 	}

@@ -224,6 +224,8 @@ public class MenuTests
 		Host.Drag("shipButton", -120);
 		Host.Wait(1);
 		Assert.Equal(3, c.shipNum);
+		Assert.Same(c.shipAO[3], c.shipMat.GetTexture("_MultTex"));
+		Assert.Equal(-100, c.shipObj[4].transform.position.z);
 		for (int i = 0; i < 4; i++)
 		{
 			Host.Click("select_L");
