@@ -14,12 +14,23 @@ public static class Host
 	static readonly CultureInfo inv = CultureInfo.InvariantCulture;
 	static Dictionary<string, string> texts = new Dictionary<string, string>();
 	static string lastDrawn = "";
+	static List<string> shown = new List<string>();
+	static int frames;
+	static Color fog, ambient;
+	static Vector3 pointer;
+	/// <summary>The menu is built for an iPhone, and the player's presses are touches.</summary>
+	public static bool iPhone;
 
-	public static void Start(int scene)
+	public static void Start(int scene, bool touch = false)
 	{
 		Engine.Reset();
+		iPhone = touch;
 		texts.Clear();
 		lastDrawn = "";
+		shown.Clear();
+		frames = 0;
+		fog = RenderSettings.fogColor;
+		ambient = RenderSettings.ambientLight;
 		Screen.width = 480;
 		Screen.height = 320;
 		Engine.sceneBuilder = Scenes.Build;
@@ -30,23 +41,40 @@ public static class Host
 		Engine.LoadScene(scene);
 	}
 
+	/// <summary>One frame; what GUI drew in it is kept for the command's report.</summary>
+	static void Step()
+	{
+		Engine.Frame(Frame);
+		frames++;
+		shown.AddRange(Engine.drawn.Select(d => d.texture ? d.texture.name : "none"));
+	}
+
 	public static void Wait(float seconds)
 	{
-		Engine.Run(seconds);
+		for (int i = Mathf.Max(1, Mathf.RoundToInt(seconds * 60)); i > 0; i--) Step();
+	}
+
+	/// <summary>Puts the finger or the mouse at a point: a touch in the given phase, or the mouse button down while held.</summary>
+	static void Point(Vector3 at, TouchPhase phase, bool held)
+	{
+		if (iPhone) Input.touches = new[] { new Touch { position = at, phase = phase, deltaPosition = phase == TouchPhase.Moved ? at - pointer : Vector3.zero } };
+		Input.mousePosition = at;
+		Input.mouseHeld = held && !iPhone;
+		pointer = at;
 	}
 
 	static void Press(Vector3 at)
 	{
-		Input.mousePosition = at;
-		Input.mouseHeld = true;
-		Engine.Frame(Frame);
+		Point(at, TouchPhase.Began, true);
+		Step();
 	}
 
 	static void Release()
 	{
-		Input.mouseHeld = false;
-		Engine.Frame(Frame);
-		Engine.Frame(Frame);
+		Point(pointer, TouchPhase.Ended, false);
+		Step();
+		Input.touches = new Touch[0];
+		Step();
 	}
 
 	/// <summary>Where NAME is on screen, if it is there and nothing in front hides it.</summary>
@@ -99,8 +127,8 @@ public static class Host
 		Press(start);
 		for (int i = 1; i <= 6; i++)
 		{
-			Input.mousePosition = start + new Vector3(dx, dy, 0) * i / 6;
-			Engine.Frame(Frame);
+			Point(start + new Vector3(dx, dy, 0) * i / 6, TouchPhase.Moved, true);
+			Step();
 		}
 		Release();
 	}
@@ -108,19 +136,23 @@ public static class Host
 	public static void Hold(string name, float seconds)
 	{
 		Press(Target(name));
-		Engine.Run(seconds);
+		Point(pointer, TouchPhase.Stationary, true);
+		Wait(seconds);
 		Release();
 	}
 
-	public static void Pref(string key, string value)
+	public static string Pref(string key, string value)
 	{
+		if (value == null) return key + (PlayerPrefs.values.TryGetValue(key, out object saved) ? " = " + Show(saved) : " is not saved") + "\n";
 		if (value.Contains('.')) PlayerPrefs.SetFloat(key, float.Parse(value, inv));
 		else PlayerPrefs.SetInt(key, int.Parse(value, inv));
+		return "";
 	}
 
 	static object Parse(Type type, string[] v)
 	{
 		if (type == typeof(Vector3)) return new Vector3(float.Parse(v[0], inv), float.Parse(v[1], inv), float.Parse(v[2], inv));
+		if (type == typeof(Color)) return new Color(float.Parse(v[0], inv), float.Parse(v[1], inv), float.Parse(v[2], inv), float.Parse(v[3], inv));
 		if (type.IsEnum) return Enum.Parse(type, v[0]);
 		return Convert.ChangeType(v[0], type, inv);
 	}
@@ -147,11 +179,44 @@ public static class Host
 		throw new ArgumentException(name + " has no field " + member);
 	}
 
-	public static void Send(string name, string method, string arg = null)
+	/// <summary>SendMessage with one argument or none; with several, the public method taking that many values
+	/// (a Vector3 three numbers, a Color four), as the level's own game play would call it.</summary>
+	public static string Send(string name, string method, params string[] args)
 	{
-		object value = arg == null ? null : int.TryParse(arg, out int i) ? i : float.TryParse(arg, NumberStyles.Float, inv, out float f) ? f : (object)arg;
-		Find(name).SendMessage(method, value);
-		Engine.Frame(Frame);
+		GameObject go = Find(name);
+		bool received = false;
+		foreach (Component c in go.GetComponents(typeof(MonoBehaviour)))
+			foreach (MethodInfo m in c.GetType().GetMethods(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).Where(m => m.Name == method))
+			{
+				ParameterInfo[] ps = m.GetParameters();
+				if (args.Length <= 1 && ps.Length <= 1 && !received)
+				{
+					string arg = args.FirstOrDefault();
+					object value = arg == null ? null : int.TryParse(arg, out int i) ? i : float.TryParse(arg, NumberStyles.Float, inv, out float f) ? f : (object)arg;
+					go.SendMessage(method, value);
+					received = true;
+				}
+				else if (args.Length > 1 && m.IsPublic && ps.Sum(p => Width(p.ParameterType)) == args.Length)
+				{
+					List<object> values = new List<object>();
+					int at = 0;
+					foreach (ParameterInfo p in ps)
+					{
+						values.Add(Parse(p.ParameterType, args.Skip(at).ToArray()));
+						at += Width(p.ParameterType);
+					}
+					m.Invoke(c, values.ToArray());
+					received = true;
+					break;
+				}
+			}
+		Step();
+		return received ? "" : "nothing on " + name + " received " + method + " with " + args.Length + " argument(s)\n";
+	}
+
+	static int Width(Type type)
+	{
+		return type == typeof(Color) ? 4 : type == typeof(Vector3) ? 3 : 1;
 	}
 
 	public static string Inspect(string name)
@@ -209,16 +274,16 @@ public static class Host
 					break;
 				case "hold": Hold(string.Join(" ", w.Skip(1).Take(w.Length - 2)), float.Parse(w[w.Length - 1], inv)); break;
 				case "tap": Tap(float.Parse(w[1], inv), float.Parse(w[2], inv)); break;
-				case "pref": Pref(w[1], w[2]); break;
+				case "pref": extra = Pref(w[1], w.Length > 2 ? w[2] : null); break;
 				case "set": Set(w[1], w[2], w.Skip(3).ToArray()); break;
-				case "send": Send(w[1], w[2], w.Length > 3 ? w[3] : null); break;
+				case "send": extra = Send(w[1], w[2], w.Skip(3).ToArray()); break;
 				case "inspect": extra = Inspect(string.Join(" ", w.Skip(1))) + "\n"; break;
 				default: return "unknown command: " + w[0] + "\n";
 			}
 		}
-		catch (Exception e) when (e is ArgumentException || e is FormatException || e is IndexOutOfRangeException)
+		catch (Exception e) when (e is ArgumentException || e is FormatException || e is IndexOutOfRangeException || e is InvalidCastException || e is TargetInvocationException)
 		{
-			return "cannot: " + e.Message + "\n";
+			return "cannot: " + (e.InnerException ?? e).Message + "\n";
 		}
 		return extra + Changes();
 	}
@@ -232,11 +297,19 @@ public static class Host
 			if (e.Key == "pref") prefs.Add(e.Value);
 			else if (e.Key != "log") sb.AppendLine(e.Key + ": " + e.Value);
 		Engine.events.Clear();
-		if (prefs.Count > 0)
-			sb.AppendLine("prefs written: " + string.Join(", ", prefs.Take(12)) + (prefs.Count > 12 ? ", ... " + (prefs.Count - 12) + " more" : ""));
-		string drawn = string.Join(", ", Engine.drawn.Select(d => d.texture ? d.texture.name : "none").Distinct());
-		if (drawn != lastDrawn) sb.AppendLine("GUI shows: " + (drawn == "" ? "nothing" : drawn));
-		lastDrawn = drawn;
+		if (prefs.Count > 0) sb.AppendLine("prefs written: " + string.Join(", ", prefs));
+		string drawn = string.Join(", ", shown.Distinct());
+		if (frames > 0 && drawn != lastDrawn)
+		{
+			sb.AppendLine("GUI shows: " + (drawn == "" ? "nothing" : drawn));
+			lastDrawn = drawn;
+		}
+		shown.Clear();
+		frames = 0;
+		if (RenderSettings.fogColor != fog || RenderSettings.ambientLight != ambient)
+			sb.AppendLine("fog colour " + RenderSettings.fogColor + ", ambient light " + RenderSettings.ambientLight);
+		fog = RenderSettings.fogColor;
+		ambient = RenderSettings.ambientLight;
 		foreach (GameObject go in Engine.objects.ToArray())
 			if (go && go.GetComponent<TextMesh>() is TextMesh tm && (!texts.TryGetValue(go.transform.path, out string old) || old != tm.text))
 			{

@@ -38,6 +38,7 @@ public static partial class Scenes
 		GameObject gui = Obj("GUI");
 		gui.AddComponent<AudioSource>();
 		CustomizeGUI c = gui.AddComponent<CustomizeGUI>();
+		if (Host.iPhone) c.device = DevType.iPhone;
 		c.blip1 = Clip("blip1", 0.2f);
 		c.blip2 = Clip("blip2", 0.2f);
 		c.blip3 = Clip("blip3", 0.2f);

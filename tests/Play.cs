@@ -14,10 +14,10 @@ static class Play
 		get { return GameObject.Find("GUI").GetComponent<CustomizeGUI>(); }
 	}
 
-	/// <summary>The menu of a saved game, started on the main menu (Quit 1) or level select (Quit 2).</summary>
-	public static CustomizeGUI MainMenu(int quit = 1, Action save = null)
+	/// <summary>The menu of a saved game, started on the main menu (Quit 1) or level select (Quit 2); on an iPhone, played by touch.</summary>
+	public static CustomizeGUI MainMenu(int quit = 1, Action save = null, bool iPhone = false)
 	{
-		Host.Start(0);
+		Host.Start(0, iPhone);
 		PlayerPrefs.SetInt("FirstTime", 666);
 		PlayerPrefs.SetInt("Quit", quit);
 		save?.Invoke();
@@ -25,9 +25,9 @@ static class Play
 		return Gui;
 	}
 
-	public static CustomizeGUI CustomizeMenu(Action save = null)
+	public static CustomizeGUI CustomizeMenu(Action save = null, bool iPhone = false)
 	{
-		CustomizeGUI c = MainMenu(2, save);
+		CustomizeGUI c = MainMenu(2, save, iPhone);
 		Host.Click("V");
 		Host.Wait(1.5f);
 		Assert.Equal("cusMenu", c.menuState);
@@ -35,9 +35,9 @@ static class Play
 	}
 
 	/// <summary>The base menu, or from it the "pattern" or "boosters" tab.</summary>
-	public static CustomizeGUI Submenu(string tab, Action save = null)
+	public static CustomizeGUI Submenu(string tab, Action save = null, bool iPhone = false)
 	{
-		CustomizeGUI c = CustomizeMenu(save);
+		CustomizeGUI c = CustomizeMenu(save, iPhone);
 		Host.Click("customize");
 		Host.Wait(1.2f);
 		if (tab != "base")

@@ -74,44 +74,22 @@ public class RuleTests
 		Assert.False(c.lsa[1].GetComponent<LSAScript1>().printOutput);
 	}
 
-	static void Touch(Vector2 at, TouchPhase phase, Vector2 delta = default)
-	{
-		Input.touches = new[] { new UnityEngine.Touch { position = at, phase = phase, deltaPosition = delta } };
-		Engine.Frame(Host.Frame);
-		Input.touches = new UnityEngine.Touch[0];
-	}
-
-	static Vector2 On(string name)
-	{
-		return (Vector2)Host.ScreenPoint(Host.Find(name)).Value;
-	}
-
 	[Fact]
 	public void TouchesDriveTheMenuAsTheMouseDoes()
 	{
-		CustomizeGUI c = Play.MainMenu();
-		c.device = DevType.iPhone;
-		Vector2 options = On("options");
-		Touch(options, TouchPhase.Began);
-		Touch(options, TouchPhase.Ended);
+		CustomizeGUI c = Play.MainMenu(iPhone: true);
+		Assert.Equal(DevType.iPhone, c.device);
+		Host.Click("options");
 		Host.Wait(1.2f);
 		Assert.Equal("options", c.menuState);
-		Vector2 sfx = On("SFX");
-		Touch(sfx, TouchPhase.Began);
-		Touch(sfx, TouchPhase.Ended);
+		Host.Click("SFX");
 		Assert.Equal(0, PlayerPrefs.GetInt("Sfx"));
 
-		c = Play.Submenu("base");
-		c.device = DevType.iPhone;
-		Vector2 bar = On("r_base");
-		Touch(bar, TouchPhase.Began);
-		for (int i = 1; i <= 5; i++) Touch(bar - new Vector2(31 * i, 0), TouchPhase.Moved, new Vector2(-31, 0));
-		Touch(bar - new Vector2(155, 0), TouchPhase.Ended);
+		c = Play.Submenu("base", iPhone: true);
+		Host.Drag("r_base", -155);
 		Assert.Equal(0, c.shipMat.color.r, 3);
 		Host.Wait(0.5f);
-		Vector2 ship = On("shipButton");
-		Touch(ship, TouchPhase.Began);
-		Touch(ship, TouchPhase.Ended);
+		Host.Click("shipButton");
 		Host.Wait(1.2f);
 		Assert.Equal("cusMenu", c.menuState);
 	}

@@ -59,9 +59,11 @@ namespace UnityEngine
 		/// <summary>Destroys all but the DontDestroyOnLoad objects, then has the host build scene n.</summary>
 		public static void LoadScene(int level)
 		{
+			int count = objects.Count;
 			foreach (GameObject go in objects.ToArray())
-				if (!go.keepOnLoad && !go.isAsset && go.transform.parentTransform == null) DestroyNow(go);
+				if (!go.keepOnLoad && !go.isAsset && go.transform.parentTransform == null) DestroyNow(go, false);
 			objects.RemoveAll(o => o.destroyed);
+			if (count > objects.Count) Record("destroy", (count - objects.Count) + " objects of scene " + Application.loadedLevel);
 			Application.loadedLevel = level;
 			Record("load", "scene " + level);
 			sceneBuilder?.Invoke(level);
@@ -155,23 +157,16 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>Runs frames at 60 a second for the given seconds of game time.</summary>
-		public static void Run(float seconds)
-		{
-			int frames = Mathf.Max(1, Mathf.RoundToInt(seconds * 60));
-			for (int i = 0; i < frames; i++) Frame(1f / 60);
-		}
-
-		static void DestroyNow(Object o)
+		static void DestroyNow(Object o, bool record = true)
 		{
 			if (o.destroyed) return;
 			if (o is GameObject go)
 			{
-				foreach (Transform c in go.transform.children.ToArray()) DestroyNow(c.gameObject);
+				foreach (Transform c in go.transform.children.ToArray()) DestroyNow(c.gameObject, record);
 				foreach (Component c in go.components) c.destroyed = true;
 				go.destroyed = true;
 				if (go.transform.parentTransform != null) go.transform.parentTransform.children.Remove(go.transform);
-				if (!go.isAsset) Record("destroy", go.transform.path);
+				if (!go.isAsset && record) Record("destroy", go.transform.path);
 			}
 			else if (o is Component c)
 			{
