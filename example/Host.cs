@@ -54,7 +54,7 @@ public static class Host
 		for (int i = Mathf.Max(1, Mathf.RoundToInt(seconds * 60)); i > 0; i--) Step();
 	}
 
-	/// <summary>Puts the finger or the mouse at a point: a touch in the given phase, or the mouse button down while held.</summary>
+	/// <summary>A touch in the given phase, or the mouse, held or not.</summary>
 	static void Point(Vector3 at, TouchPhase phase, bool held)
 	{
 		if (iPhone) Input.touches = new[] { new Touch { position = at, phase = phase, deltaPosition = phase == TouchPhase.Moved ? at - pointer : Vector3.zero } };
@@ -179,8 +179,7 @@ public static class Host
 		throw new ArgumentException(name + " has no field " + member);
 	}
 
-	/// <summary>SendMessage with one argument or none; with several, the public method taking that many values
-	/// (a Vector3 three numbers, a Color four), as the level's own game play would call it.</summary>
+	/// <summary>SendMessage; with several arguments, the public method as the level's game play would call it.</summary>
 	public static string Send(string name, string method, params string[] args)
 	{
 		GameObject go = Find(name);
@@ -211,7 +210,7 @@ public static class Host
 				}
 			}
 		Step();
-		return received ? "" : "nothing on " + name + " received " + method + " with " + args.Length + " argument(s)\n";
+		return received ? "" : "nothing on " + name + " received " + method + "\n";
 	}
 
 	static int Width(Type type)

@@ -45,7 +45,7 @@ public static partial class Scenes
 		audio.tracks = new AudioClip[62];
 		for (int i = 0; i < 62; i++) audio.tracks[i] = Clip("level" + i, 8);
 
-		// Bursts (JOBS 19): each script on a child; it moves and finally destroys its parent.
+		// Bursts: each script on a child; it moves and finally destroys its parent.
 		Transform bursts = Obj("Bursts").transform;
 		GameObject air = Obj("airBurstCard", Obj("AirBurst", bursts).transform);
 		Rend(air);
@@ -60,7 +60,7 @@ public static partial class Scenes
 		travel.speed = 20;
 		travel.slowdown = 0.5f;
 
-		// Blocks (JOBS 20): lane x -4 and -20, away from the other triggers.
+		// Blocks: lane x -4 and -20, away from the other triggers.
 		Transform blocks = Obj("Blocks").transform;
 		GameObject block = Obj("Block", blocks, -4, -1, 105);
 		block.transform.localScale = new Vector3(2, 1, 10);
@@ -75,7 +75,7 @@ public static partial class Scenes
 		Box(loop, 4, 4, 1, true);
 		Add<levelLoopScript>(loop).increment = 50;
 
-		// Artifacts (JOBS 21): lane x 10.
+		// Artifacts: lane x 10.
 		Transform artifacts = Obj("Artifacts").transform;
 		GameObject artifact = Obj("Artifact", artifacts, 10, 0, 30);
 		Rend(artifact);
@@ -91,7 +91,7 @@ public static partial class Scenes
 		slow.ship = moveShip;
 		slow.cam = moveCam;
 
-		// Debris (JOBS 22): three pieces thrown forward by Zspeed.
+		// Debris: three pieces thrown forward by Zspeed.
 		GameObject debris = Obj("Debris", null, -10, 5, 60);
 		Add<Debris>(debris).Zspeed = 20;
 		for (int i = 0; i < 3; i++)
@@ -101,7 +101,7 @@ public static partial class Scenes
 			Add<Rigidbody>(piece);
 		}
 
-		// Flares (JOBS 23): a layer-10 "Blocker" parked at x 500; `set Blocker position 0 15 150`
+		// Flares: a layer-10 "Blocker" parked at x 500; `set Blocker position 0 15 150`
 		// puts it across both rays to the camera.
 		Transform flares = Obj("Flares").transform;
 		Material flareMat = Mat("flareMat");
@@ -126,7 +126,7 @@ public static partial class Scenes
 		blocker.layer = 10;
 		Box(blocker, 60, 60, 2);
 
-		// Motion (JOBS 24).
+		// Motion.
 		Transform motion = Obj("Motion").transform;
 		Add<lookAtCamera>(Obj("Watcher", motion, 5, 0, 20));
 		Add<lookAtMainCamera>(Obj("Watcher2", motion, -5, 0, 20));
@@ -153,7 +153,7 @@ public static partial class Scenes
 		Rend(Obj("card", Obj("null", flickerRot.transform).transform));
 		Add<FlickerRot>(flickerRot).timeInc = 0.2f;
 
-		// Textures (JOBS 25).
+		// Textures.
 		Transform textures = Obj("Textures").transform;
 		GameObject Tile(string name, float x)
 		{
@@ -177,7 +177,7 @@ public static partial class Scenes
 		Rend(alpha);
 		Add<tens_materialAlphaOrder>(alpha);
 
-		// Displays (JOBS 26).
+		// Displays.
 		Transform displays = Obj("Displays").transform;
 		GameObject vcnObj = Obj("VCN", displays, 0, 10, 60);
 		VCNScript vcn = Add<VCNScript>(vcnObj);
@@ -215,7 +215,7 @@ public static partial class Scenes
 		title.titlePlaneShad = Obj("titlePlaneShadow", titleObj.transform, 0, 0, 0.1f);
 		Rend(title.titlePlaneShad);
 
-		// Links (JOBS 27).
+		// Links.
 		Transform links = Obj("Links").transform;
 		GameObject airBurst2 = Obj("AirBurst2", links, 8, 0, 20);
 		AirBurst2 ab2 = Add<AirBurst2>(airBurst2);

@@ -1,5 +1,6 @@
-// Scene 0, the main menu, laid out as DESIGN.md "The menu scene's layout" says: the UI hangs under
-// "Cam/Main Camera" (34° field of view), so the code's camera-local positions decide what shows.
+// Scene 0, the main menu. The UI hangs under "Cam/Main Camera" (34° field of view, 480x320), so the
+// code's camera-local positions decide what shows: at local z 3 an object is on screen while
+// |x| < 1.37 and |y| < 0.92, at z 14 while |x| < 6.4.
 using UnityEngine;
 
 public static partial class Scenes

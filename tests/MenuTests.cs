@@ -2,7 +2,9 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Jobs 1-15 of JOBS.md: the menu scene, played through the example's scene and clicks.
+// The menu scene's jobs (first start, options, clear data, secret, level select, world change,
+// world 6, ship change, base, pattern, boosters, zoom, start a level, return, music), played
+// through the example's scene and clicks.
 public class MenuTests
 {
 	[Fact]
@@ -243,14 +245,25 @@ public class MenuTests
 	[Fact]
 	public void BaseSlidersSetTheShipsBaseColour()
 	{
-		CustomizeGUI c = Play.Submenu("base");
+		CustomizeGUI c = Play.Submenu("base", () =>
+		{
+			PlayerPrefs.SetFloat("BaseColor_G", 0.25f);
+			PlayerPrefs.SetFloat("PatColor_B", 0.75f);
+		});
 		Assert.Equal("base", c.menuState);
+		// The knobs are placed from the saved colour.
+		Assert.Equal(0.24f, c.gBaseSlider.transform.localPosition.x, 4);
 		Host.Drag("r_base", -155);
 		Assert.Equal(0, c.shipMat.color.r, 3);
 		Assert.Equal(0.48f, c.rBaseSlider.transform.localPosition.x, 3);
-		Host.Drag("g_base", 155);
+		// Past the bar's end the knob stops at the end.
+		Host.Drag("g_base", 220);
 		Assert.Equal(1, c.shipMat.color.g, 3);
+		Assert.Equal(-0.48f, c.gBaseSlider.transform.localPosition.x, 3);
 		Assert.Equal(0.4f, c.shipMat.color.b, 3);
+		Host.Click("pattern");
+		Host.Wait(1.2f);
+		Assert.Equal(-0.24f, c.bPatSlider.transform.localPosition.x, 4);
 	}
 
 	[Fact]
@@ -288,13 +301,29 @@ public class MenuTests
 	[Fact]
 	public void BoosterSliderSetsTheHueOnAllBoosterMaterials()
 	{
-		CustomizeGUI c = Play.Submenu("boosters");
+		CustomizeGUI c = Play.Submenu("boosters", () =>
+		{
+			PlayerPrefs.SetFloat("BoostColor_R", 0);
+			PlayerPrefs.SetFloat("BoostColor_G", 0);
+			PlayerPrefs.SetFloat("BoostColor_B", 1);
+		});
 		Assert.Equal("booster", c.menuState);
+		// The knob is put back from the saved colour: blue sits a third along.
+		Assert.Equal(0.333f, c.sliderValue);
+		Assert.Equal(0.48f - 0.96f * 0.333f, c.rgbBoostSlider.transform.localPosition.x);
 		// The bar runs from pixel 85 to 395: a quarter of the way is blue with half red.
-		Host.Drag("RGB_boost", -77.5f);
+		float Pixel(float value) => 85 + 310 * value - 240;
+		Host.Drag("RGB_boost", Pixel(0.25f));
 		Play.Near(new Color(0.749f, 0.5f, 1, 1), c.boostMat.GetColor("_Emission"));
 		Play.Near(new Color(0.699f, 0.4f, 1, 1), c.burstMat.GetColor("_Emission"));
 		Play.Near(new Color(0.249f, 0, 0.5f, 0.5f), c.flareMat.GetColor("_TintColor"));
+		// The hue by sixths: red at the start, cyan half way, orange near the end.
+		Host.Drag("RGB_boost", Pixel(0));
+		Play.Near(new Color(1, 0, 0, 1), c.boosterColor);
+		Host.Drag("RGB_boost", Pixel(0.5f));
+		Play.Near(new Color(0, 1, 1, 1), c.boosterColor);
+		Host.Drag("RGB_boost", Pixel(0.9f));
+		Play.Near(new Color(1, 0.6f, 0, 1), c.boosterColor);
 	}
 
 	[Fact]

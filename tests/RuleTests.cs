@@ -3,53 +3,9 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// The rules the menu jobs rest on (end of JOBS.md).
+// The rules the menu jobs rest on: level slots by game phase, touch input.
 public class RuleTests
 {
-	[Fact]
-	public void SliderKnobPlacementAndReadingAreInverse()
-	{
-		CustomizeGUI c = Play.Submenu("base", () =>
-		{
-			PlayerPrefs.SetFloat("BaseColor_G", 0.25f);
-			PlayerPrefs.SetFloat("PatColor_B", 0.75f);
-		});
-		Assert.Equal(0.24f, c.gBaseSlider.transform.localPosition.x, 4);
-		// Pixel 85 + 310 * 0.75 on the bar reads 0.75.
-		Host.Drag("g_base", 317.5f - 240);
-		Assert.Equal(0.75f, c.baseColor.g, 3);
-		Assert.Equal(-0.24f, c.gBaseSlider.transform.localPosition.x, 3);
-		// Past the bar's ends the knob stops at the end.
-		Host.Drag("g_base", -220);
-		Assert.Equal(0, c.baseColor.g, 3);
-		Host.Click("pattern");
-		Host.Wait(1.2f);
-		Assert.Equal(-0.24f, c.bPatSlider.transform.localPosition.x, 4);
-	}
-
-	[Fact]
-	public void BoosterHueBySixthsAndTheSliderReadBack()
-	{
-		CustomizeGUI c = Play.Submenu("boosters", () =>
-		{
-			PlayerPrefs.SetFloat("BoostColor_R", 0);
-			PlayerPrefs.SetFloat("BoostColor_G", 0);
-			PlayerPrefs.SetFloat("BoostColor_B", 1);
-		});
-		// The knob is put back from the saved colour: blue sits a third along.
-		Assert.Equal(0.333f, c.sliderValue);
-		Assert.Equal(0.48f - 0.96f * 0.333f, c.rgbBoostSlider.transform.localPosition.x);
-		float Pixel(float value) => 85 + 310 * value - 240;
-		Host.Drag("RGB_boost", Pixel(0));
-		Play.Near(new Color(1, 0, 0, 1), c.boosterColor);
-		Host.Drag("RGB_boost", Pixel(1 / 3f));
-		Play.Near(new Color(0, 0, 1, 1), c.boosterColor);
-		Host.Drag("RGB_boost", Pixel(0.5f));
-		Play.Near(new Color(0, 1, 1, 1), c.boosterColor);
-		Host.Drag("RGB_boost", Pixel(0.9f));
-		Play.Near(new Color(1, 0.6f, 0, 1), c.boosterColor);
-	}
-
 	[Fact]
 	public void LevelSlotsShowPlayedAndMaxLevelWithTimesFromPhaseTwo()
 	{

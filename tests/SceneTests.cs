@@ -3,8 +3,8 @@ using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
-// Jobs 16-27 of JOBS.md: the help screens, the credits and the level, played through the
-// example's scenes; the level's own game play is not in these files, so Host.Set moves things.
+// The help screens, the credits and the level's effects (music, bursts, blocks, artifacts,
+// sides and debris, flares, motion, textures, displays, links), played through the example's scenes; the level's own game play is not in these files, so Host.Set moves things.
 public class SceneTests
 {
 	static T Get<T>(string name) where T : Component

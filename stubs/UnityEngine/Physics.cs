@@ -92,11 +92,8 @@ namespace UnityEngine
 
 	public class Rigidbody : Component
 	{
-		public float mass = 1;
 		public Vector3 velocity;
 		public Vector3 angularVelocity;
-		public bool useGravity = true;
-		public bool isKinematic;
 		internal Vector3 force, torque;
 
 		public void AddForce(Vector3 f) { force += f; }
@@ -106,14 +103,11 @@ namespace UnityEngine
 
 		internal void Step(float dt)
 		{
-			if (!isKinematic)
-			{
-				velocity += (force / mass + (useGravity ? Physics.gravity : Vector3.zero)) * dt;
-				angularVelocity += torque / mass * dt;
-				transform.position += velocity * dt;
-				float angle = angularVelocity.magnitude * dt * Mathf.Rad2Deg;
-				if (angle > 0) transform.rotation = Quaternion.AngleAxis(angle, angularVelocity) * transform.rotation;
-			}
+			velocity += (force + Physics.gravity) * dt;
+			angularVelocity += torque * dt;
+			transform.position += velocity * dt;
+			float angle = angularVelocity.magnitude * dt * Mathf.Rad2Deg;
+			if (angle > 0) transform.rotation = Quaternion.AngleAxis(angle, angularVelocity) * transform.rotation;
 			force = torque = Vector3.zero;
 		}
 	}

@@ -12,7 +12,6 @@ namespace UnityEngine
 	public class Texture2D : Texture
 	{
 		Color[] pixels;
-		public int applied;
 
 		public Texture2D(int width, int height)
 		{
@@ -42,7 +41,8 @@ namespace UnityEngine
 
 		public Color GetPixel(int x, int y) { return pixels[y * width + x]; }
 
-		public void Apply() { applied++; }
+		/// <summary>The pixels set are already what is drawn.</summary>
+		public void Apply() { }
 	}
 
 	public class Material : Object
