@@ -54,7 +54,6 @@ public static class Host
 		for (int i = Mathf.Max(1, Mathf.RoundToInt(seconds * 60)); i > 0; i--) Step();
 	}
 
-	/// <summary>A touch in the given phase, or the mouse, held or not.</summary>
 	static void Point(Vector3 at, TouchPhase phase, bool held)
 	{
 		if (iPhone) Input.touches = new[] { new Touch { position = at, phase = phase, deltaPosition = phase == TouchPhase.Moved ? at - pointer : Vector3.zero } };
@@ -183,32 +182,31 @@ public static class Host
 	public static string Send(string name, string method, params string[] args)
 	{
 		GameObject go = Find(name);
-		bool received = false;
-		foreach (Component c in go.GetComponents(typeof(MonoBehaviour)))
-			foreach (MethodInfo m in c.GetType().GetMethods(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).Where(m => m.Name == method))
+		List<(Component c, MethodInfo m)> found = go.GetComponents(typeof(MonoBehaviour)).SelectMany(c => c.GetType()
+			.GetMethods(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).Where(m => m.Name == method).Select(m => (c, m))).ToList();
+		bool received;
+		if (args.Length <= 1)
+		{
+			received = found.Any(f => f.m.GetParameters().Length <= 1);
+			string arg = args.FirstOrDefault();
+			go.SendMessage(method, arg == null ? null : int.TryParse(arg, out int i) ? i : float.TryParse(arg, NumberStyles.Float, inv, out float f) ? f : (object)arg);
+		}
+		else
+		{
+			(Component c, MethodInfo m) call = found.FirstOrDefault(f => f.m.IsPublic && f.m.GetParameters().Sum(p => Width(p.ParameterType)) == args.Length);
+			received = call.m != null;
+			if (received)
 			{
-				ParameterInfo[] ps = m.GetParameters();
-				if (args.Length <= 1 && ps.Length <= 1 && !received)
+				List<object> values = new List<object>();
+				int at = 0;
+				foreach (ParameterInfo p in call.m.GetParameters())
 				{
-					string arg = args.FirstOrDefault();
-					object value = arg == null ? null : int.TryParse(arg, out int i) ? i : float.TryParse(arg, NumberStyles.Float, inv, out float f) ? f : (object)arg;
-					go.SendMessage(method, value);
-					received = true;
+					values.Add(Parse(p.ParameterType, args.Skip(at).ToArray()));
+					at += Width(p.ParameterType);
 				}
-				else if (args.Length > 1 && m.IsPublic && ps.Sum(p => Width(p.ParameterType)) == args.Length)
-				{
-					List<object> values = new List<object>();
-					int at = 0;
-					foreach (ParameterInfo p in ps)
-					{
-						values.Add(Parse(p.ParameterType, args.Skip(at).ToArray()));
-						at += Width(p.ParameterType);
-					}
-					m.Invoke(c, values.ToArray());
-					received = true;
-					break;
-				}
+				call.m.Invoke(call.c, values.ToArray());
 			}
+		}
 		Step();
 		return received ? "" : "nothing on " + name + " received " + method + "\n";
 	}
