@@ -206,7 +206,7 @@ public partial class CustomizeGUI : MonoBehaviour
 
 				// The 0.3 second delay is skipped only when returning from zoom. Every other entry
 				// waits, matching the delay in levelSelect.
-				if (oldState != "zoom")
+				if (menuState != "zoom")
 						yield return new WaitForSeconds(0.3f);
 
 				moveTime = Time.time;
@@ -280,8 +280,7 @@ public partial class CustomizeGUI : MonoBehaviour
 
 		/// <summary>
 		/// This method runs synchronously with no delay, unlike levelSelect and cusMenu. It records
-		/// the previous state first, and cusMenu relies on that to skip its wait when coming from
-		/// here.
+		/// the previous state first; cusMenu skips its wait when coming from here.
 		/// </summary>
 		public virtual void zoomMenu ()
 		{

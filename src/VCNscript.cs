@@ -30,7 +30,7 @@ public partial class VCNScript : MonoBehaviour
 			int num = (int)Mathf.Round(bbtime * 100);
 			// Only times under 100 keep this digit within 0 to 9.
 			int num2 = (int)Mathf.Floor(num / 1000);
-			int num3 = (int)Mathf.Floor(bbtime % 10);
+			int num3 = (int)Mathf.Floor(num % 1000 / 100);
 			int num4 = (int)Mathf.Floor(num % 100 / 10);
 			int num5 = num % 10;
 			wRen.material.mainTexture = texes[num2];

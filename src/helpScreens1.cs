@@ -63,6 +63,8 @@ if(Input.GetMouseButtonDown(0)) StartCoroutine(Continue());
 
 IEnumerator Continue()
 {
+// A touch also raises the mouse, and touches can begin together: only the first moves on.
+if(!displayTap) yield break;
 alpha = 0;
 alphaCnt = 0.2f;
 displayTap = false;

@@ -11,8 +11,9 @@ public class texturePixelShift : MonoBehaviour
     {
         origTex = (Texture2D)(renderer.material.GetTexture("_LightMap"));
         newTex = new Texture2D(origTex.width, origTex.height);
-        // From here newTex is the material's lightmap itself, so every step rewrites that texture.
-        newTex = origTex;
+        // newTex is this renderer's own copy of the lightmap, so the shared texture stays as it is.
+        newTex.SetPixels(0, 0, origTex.width, origTex.height, origTex.GetPixels(0, 0, origTex.width, origTex.height));
+        renderer.material.SetTexture("_LightMap", newTex);
     }
 
     public virtual void FixedUpdate()
@@ -27,7 +28,7 @@ public class texturePixelShift : MonoBehaviour
         Color[] pixels = inTex.GetPixels(0, 0, inTex.width, inTex.height);
         for(int i = 0; i < pixels.Length; i++)
         {
-            pixels[i] += (Color)(new Vector4(angle, angle, angle, 1));
+            pixels[i] += (Color)(new Vector4(angle, angle, angle, 0));
             // Once all three channels reach 1, they drop by 0.5, so the brightening cycles instead
             // of staying white.
             if(pixels[i].r >= 1 && pixels[i].g >= 1 && pixels[i].b >= 1)

@@ -347,8 +347,8 @@ public class MenuTests
 		Host.Wait(1.5f);
 		Assert.Equal("cusMenu", c.menuState);
 		Host.Hold("shipButton", 0.7f);
-		Assert.Equal("zoom", c.menuState);
-		Host.Wait(1);
+		// The hold zoomed; letting go returns at once, with no wait.
+		Assert.Equal("zoom", c.oldState);
 		Assert.Equal("cusMenu", c.menuState);
 	}
 

@@ -82,6 +82,8 @@ public class SceneTests
 			float a = Engine.drawn.Single(d => d.texture.name == "tapToContinue").color.a;
 			Host.Wait(0.5f);
 			Assert.True(Engine.drawn.Single(d => d.texture.name == "tapToContinue").color.a > a);
+			// The first is a touch and the mouse it raises, in one frame: still one screen on.
+			if (n == 0) Input.touches = new[] { new UnityEngine.Touch { phase = TouchPhase.Began } };
 			Host.Tap(240, 160);
 		}
 		Assert.True(Play.Drawn("loadingScreen"));
@@ -305,6 +307,7 @@ public class SceneTests
 	public void TexturesGetAtlasTilesShiftedLightAndQueue()
 	{
 		Level();
+		Texture2D asset = (Texture2D)Play.SharedMaterial("PixelShift").GetTexture("_LightMap");
 		Host.Wait(0.1f);
 		Assert.Equal(new[] { new Vector2(0.25f, 0.5f), new Vector2(0.25f, 0.75f), new Vector2(0.5f, 0.5f), new Vector2(0.5f, 0.75f) }, Uv("Atlas"));
 		Assert.Equal(new[] { new Vector2(0.5f, 0.5f), new Vector2(0.5f, 0.75f), new Vector2(0.75f, 0.5f), new Vector2(0.75f, 0.75f) }, Uv("AtlasOnStart"));
@@ -316,6 +319,7 @@ public class SceneTests
 		for (int i = 0; i < 8; i++) Assert.Equal(want[i], i % 2 == 0 ? pix[i / 2].x : pix[i / 2].y, 4);
 		Texture2D light = (Texture2D)Play.SharedMaterial("PixelShift").GetTexture("_LightMap");
 		Assert.Equal(0.5f + 5 * 0.003f, light.GetPixel(0, 0).r, 4);
+		Assert.Equal(0.5f, asset.GetPixel(0, 0).r);
 		// 167 steps pass white (0.5 + 0.501) and drop by 0.5.
 		Host.Wait(3.25f);
 		Assert.Equal(0.501f, light.GetPixel(3, 3).r, 3);
@@ -330,6 +334,9 @@ public class SceneTests
 		Host.Wait(0.1f);
 		Get<VCNScript>("VCN").UpdateNumbers(12, 12.34f);
 		Assert.Equal(new[] { "timeDigit1", "timeDigit2", "timeSeparator", "timeDigit3", "timeDigit4" }, new[] { "vcnW", "vcnX", "vcnSep", "vcnZ", "vcnZZ" }.Select(Tex));
+		// Hundredths that round up to a whole second carry into every digit.
+		Get<VCNScript>("VCN").UpdateNumbers(12, 9.999f);
+		Assert.Equal(new[] { "timeDigit1", "timeDigit0", "timeSeparator", "timeDigit0", "timeDigit0" }, new[] { "vcnW", "vcnX", "vcnSep", "vcnZ", "vcnZZ" }.Select(Tex));
 		Assert.Equal(new[] { "artBlank", "artDigit5", "artDigit7", "artDigit1", "artDigit8", "artDigit0" }, new[] { "hundred", "ten", "digit", "one", "eight", "zero" }.Select(Tex));
 		Assert.Equal(new[] { "artBlankShadow", "artDigitShadow5", "artDigitShadow7" }, new[] { "hundredShadow", "tenShadow", "digitShadow" }.Select(Tex));
 		Get<TitleScript>("WorldTitle").updateTitle(3);
