@@ -13,14 +13,9 @@ public class AirBurst2 : MonoBehaviour
 	{
 		if (airBurstScript.cardGo)
 		{
-			float newY = yPos + 1f;
 			Vector3 pos = gameObject.transform.position;
-			pos.y = newY;
+			pos.y = yPos + 1f;
 			gameObject.transform.position = pos;
 		}
-	}
-	
-	public virtual void Main()
-	{
 	}
 }

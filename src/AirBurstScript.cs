@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityScript.Lang;
 
 [System.Serializable]
 public class AirBurstScript : MonoBehaviour
@@ -23,16 +22,12 @@ public class AirBurstScript : MonoBehaviour
 	public virtual void FixedUpdate()
 	{
 		// Each texture holds for three fixed steps: step 29 gives frame 9, step 30 gives 10.
-		frameCnt = ((int)(Mathf.Floor((int)((System.Object)(frameCnt2 / 3)))));
+		frameCnt = (int)Mathf.Floor(frameCnt2 / 3);
 		if (frameCnt > 9)
 		{
 			Destroy(gameObject.transform.parent.gameObject);
 		}
 		renderer.material.mainTexture = burstFrame[frameCnt];
 		frameCnt2++;
-	}
-	
-	public virtual void Main()
-	{
 	}
 }

@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityScript.Lang;
 
 [System.Serializable]
 public class AirSparkScript : MonoBehaviour
@@ -23,16 +22,12 @@ public class AirSparkScript : MonoBehaviour
 	public virtual void FixedUpdate()
 	{
 		// Each texture holds for three fixed steps: step 56 gives frame 18, step 57 gives 19.
-		frameCnt = ((int)(Mathf.Floor((int)((System.Object)(frameCnt2 / 3)))));
+		frameCnt = (int)Mathf.Floor(frameCnt2 / 3);
 		if (frameCnt > 18)
 		{
 			Destroy(gameObject.transform.parent.gameObject);
 		}
 		renderer.material.mainTexture = burstFrame[frameCnt];
 		frameCnt2++;
-	}
-	
-	public virtual void Main()
-	{
 	}
 }

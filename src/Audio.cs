@@ -16,8 +16,4 @@ public class Audio : MonoBehaviour
 			audio.Play();
 		}
 	}
-	
-	public virtual void Main()
-	{
-	}
 }

@@ -1,10 +1,8 @@
 using UnityEngine;
-using Boo.Lang;
-using UnityScript.Lang;
 using System.Collections;
 
 [System.Serializable]
-public partial class CredsGUI : MonoBehaviour
+public class CredsGUI : MonoBehaviour
 {
 	private int guiWidth = 480;
 	private int guiHeight = 320;
@@ -178,13 +176,13 @@ public partial class CredsGUI : MonoBehaviour
 		{
 			if (_t.phase == TouchPhase.Began)
 			{
-				getButtonHit(((int)(_t.position.x)), ((int)(_t.position.y)));
+				getButtonHit((int)_t.position.x, (int)_t.position.y);
 				yf = true;
 			}
 		}
 		if (Input.GetMouseButtonDown(0))
 		{
-			getButtonHit(((int)(Input.mousePosition.x)), ((int)(Input.mousePosition.y)));
+			getButtonHit((int)Input.mousePosition.x, (int)Input.mousePosition.y);
 			yf = true;
 		}
 		// yfClear returns only on a frame with no input, so holding down cannot step through
@@ -279,13 +277,13 @@ public partial class CredsGUI : MonoBehaviour
 	
 	public virtual void outCard( int which)
 	{
-		GameObject _c2 = GameObject.Find("card" + which);
-		if (_c2)
+		GameObject _c = GameObject.Find("card" + which);
+		if (_c)
 		{
-			IntroCardAnim _cardAnim2 = (IntroCardAnim)_c2.GetComponent(typeof(IntroCardAnim));
+			IntroCardAnim _cardAnim = (IntroCardAnim)_c.GetComponent(typeof(IntroCardAnim));
 			// Fades out over 5 seconds against 0.25 for fading in; a missing card is ignored.
-			_cardAnim2.dur = 5;
-			_cardAnim2.StartCoroutine(_cardAnim2.fadeOut());
+			_cardAnim.dur = 5;
+			_cardAnim.StartCoroutine(_cardAnim.fadeOut());
 		}
 	}
 	
@@ -295,9 +293,5 @@ public partial class CredsGUI : MonoBehaviour
 		{
 			fader.animation.Play("faderOut");
 		}
-	}
-	
-	public virtual void Main()
-	{
 	}
 }

@@ -32,8 +32,4 @@ public class CubeConvert : MonoBehaviour
 			}
 		}
 	}
-	
-	public virtual void Main()
-	{
-	}
 }

@@ -27,8 +27,8 @@ public class CusAScript : MonoBehaviour
 	{
 		int _allVal = PlayerPrefs.GetInt("ArtCount",0);
 		// 57 gives 0, 5, 7; 7 gives 0, 0, 7.
-		int _hundreds = ((int)(Mathf.Floor((int)((System.Object)(_allVal / 100)))));
-		int _tens = ((int)(Mathf.Floor((int)((System.Object)((_allVal % 100) / 10)))));
+		int _hundreds = (int)Mathf.Floor(_allVal / 100);
+		int _tens = (int)Mathf.Floor((_allVal % 100) / 10);
 		int _digits = _allVal % 10;
 		// Index 10 replaces a leading zero in hundreds, and in tens when hundreds is already
 		// replaced, so texes and texesShad need at least 11 entries. 57 shows 10, 5, 7; 7 shows
@@ -54,9 +54,5 @@ public class CusAScript : MonoBehaviour
 		oneObjShadow.material.mainTexture = texesShad[1];
 		eightObjShadow.material.mainTexture = texesShad[8];
 		zeroObjShadow.material.mainTexture = texesShad[0];
-	}
-	
-	public virtual void Main()
-	{
 	}
 }

@@ -467,10 +467,6 @@ public partial class CustomizeGUI : MonoBehaviour
 		rgbBoostSlider.transform.localPosition = localPosition;
 	}
 
-	public virtual void Main()
-	{
-	}
-
 	[Serializable]
 	internal sealed class OpenCustomizeGenerator : Boo.Lang.GenericGenerator<WaitForSeconds>
 	{

@@ -7,9 +7,7 @@ public class Debris : MonoBehaviour
 	
 	public void Start()
 	{
-		// The next call replaces this array, so the count comes from the children.
-		var rbs = new Component[43];
-		rbs = GetComponentsInChildren(typeof(Rigidbody));
+		Component[] rbs = GetComponentsInChildren(typeof(Rigidbody));
 		foreach(Rigidbody rb in rbs)
 		{
 			rb.AddRelativeForce(0,-800,0);
@@ -17,9 +15,5 @@ public class Debris : MonoBehaviour
 			rb.AddRelativeTorque(Random.Range(-200,200), 0, Random.Range(-200,200));
 			rb.AddForce(0, 50, Zspeed * 8);
 		}
-	}
-	
-	public void Main () 
-	{
 	}
 }

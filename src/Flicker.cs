@@ -28,8 +28,4 @@ public class Flicker : MonoBehaviour
 			lastTime = Time.time;
 		}
 	}
-
-	public void Main () 
-	{
-	}
 }

@@ -34,8 +34,4 @@ public class FlickerRot : MonoBehaviour
 			lastTime = Time.time;
 		}
 	}
-
-	public void Main() 
-	{
-	}
 }

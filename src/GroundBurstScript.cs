@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 [System.Serializable]
 public class GroundBurstScript : MonoBehaviour {
-
 	public GameObject cam;
 	public Texture2D[] burstFrame;
 	int frameCnt=0;
@@ -41,7 +40,6 @@ public class GroundBurstScript : MonoBehaviour {
 		//30フレ爆発を10フレにする
 		frameCnt=(int)Mathf.Floor(frameCnt3/3);
 
-		
 		if(frameCnt>10){
 			
 			Destroy(transform.parent.gameObject);
@@ -50,7 +48,6 @@ public class GroundBurstScript : MonoBehaviour {
 		renderer.material.mainTexture = burstFrame[frameCnt];
 		frameCnt3++;
 
-	
 
 		
 	}

@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 [System.Serializable]
 public class GroundSparkTravel : MonoBehaviour {
-
 	public float speed;
 	public float slowdown=0.5f;
 

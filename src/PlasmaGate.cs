@@ -1,9 +1,8 @@
 using System;
-using System.Runtime.CompilerServices;
 using UnityEngine;
 
 [Serializable]
-public partial class PlasmaGate : MonoBehaviour
+public class PlasmaGate : MonoBehaviour
 {
 	public Transform[] planes;
 
@@ -11,40 +10,32 @@ public partial class PlasmaGate : MonoBehaviour
 
 	public Transform shadowPlane;
 
-	public PlasmaGate()
-	{
-	}
-
 	public virtual void FixedUpdate()
 	{
-		int num = 0;
-		Transform val = null;
-		while (num < planes.Length)
+		int i = 0;
+		Transform plane = null;
+		while (i < planes.Length)
 		{
-			val = planes[num];
-			float num2 = UnityEngine.Random.Range(-variation, variation);
-			Vector3 localPosition = val.localPosition;
-			localPosition.z = num2;
-			val.localPosition = localPosition;
+			plane = planes[i];
+			float z = UnityEngine.Random.Range(-variation, variation);
+			Vector3 localPosition = plane.localPosition;
+			localPosition.z = z;
+			plane.localPosition = localPosition;
 			// Scale y swings around 1 by 0.4*variation; index and random z offset each plane's
 			// phase.
-			float num3 = 1 + (0.4f * variation * Mathf.Sin(Time.time * 8 + (0.3f + num + num2)));
-			Vector3 localScale = val.localScale;
-			localScale.y = num3;
-			val.localScale = localScale;
+			float scaleY = 1 + (0.4f * variation * Mathf.Sin(Time.time * 8 + (0.3f + i + z)));
+			Vector3 localScale = plane.localScale;
+			localScale.y = scaleY;
+			plane.localScale = localScale;
 			// Only the second plane drives the shadow's height, so shadowPlane must be assigned
 			// whenever planes holds two or more.
-			if (num == 1)
+			if (i == 1)
 			{
 				Vector3 shadowScale = shadowPlane.localScale;
-				shadowScale.y = num3;
+				shadowScale.y = scaleY;
 				shadowPlane.localScale = shadowScale;
 			}
-			num++;
+			i++;
 		}
-	}
-
-	public virtual void Main()
-	{
 	}
 }

@@ -5,7 +5,6 @@ using System;
 /// </summary>
 [System.Serializable]
 public class SetDataState {
-
 	public int GamePhase;
 	public int ShipNum;
 	public int MaxLevel;
@@ -15,7 +14,6 @@ public class SetDataState {
 	public SetDataState(){
 
 }
-
 
 
 }

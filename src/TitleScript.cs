@@ -1,9 +1,8 @@
 using System;
-using System.Runtime.CompilerServices;
 using UnityEngine;
 
 [Serializable]
-public partial class TitleScript : MonoBehaviour
+public class TitleScript : MonoBehaviour
 {
 	public Texture2D[] texes;
 
@@ -13,10 +12,6 @@ public partial class TitleScript : MonoBehaviour
 
 	public GameObject titlePlaneShad;
 
-	public TitleScript()
-	{
-	}
-
 	/// <summary>
 	/// worldNum indexes both arrays, so they need matching order and more than worldNum entries.
 	/// </summary>
@@ -24,9 +19,5 @@ public partial class TitleScript : MonoBehaviour
 	{
 		titlePlane.renderer.material.mainTexture = texes[worldNum];
 		titlePlaneShad.renderer.material.mainTexture = texesShadow[worldNum];
-	}
-
-	public virtual void Main()
-	{
 	}
 }

@@ -1,9 +1,8 @@
 using System;
-using System.Runtime.CompilerServices;
 using UnityEngine;
 
 [Serializable]
-public partial class VCNScript : MonoBehaviour
+public class VCNScript : MonoBehaviour
 {
 	public Texture2D[] texes;
 
@@ -17,31 +16,20 @@ public partial class VCNScript : MonoBehaviour
 
 	public Renderer zzRen;
 
-	public VCNScript()
-	{
-	}
-
 	public virtual void UpdateNumbers(int level, float bbtime)
 	{
-		checked
-		{
-			// Hundredths: 12.34 gives 1234, digits 1, 2, 3, 4; texes[10] is the separator, so
-			// texes needs eleven entries.
-			int num = (int)Mathf.Round(bbtime * 100);
-			// Only times under 100 keep this digit within 0 to 9.
-			int num2 = (int)Mathf.Floor(num / 1000);
-			int num3 = (int)Mathf.Floor(num % 1000 / 100);
-			int num4 = (int)Mathf.Floor(num % 100 / 10);
-			int num5 = num % 10;
-			wRen.material.mainTexture = texes[num2];
-			xRen.material.mainTexture = texes[num3];
-			yRen.material.mainTexture = texes[10];
-			zRen.material.mainTexture = texes[num4];
-			zzRen.material.mainTexture = texes[num5];
-		}
-	}
-
-	public virtual void Main()
-	{
+		// Hundredths: 12.34 gives 1234, digits 1, 2, 3, 4; texes[10] is the separator, so
+		// texes needs eleven entries.
+		int time = (int)Mathf.Round(bbtime * 100);
+		// Only times under 100 keep this digit within 0 to 9.
+		int tens = (int)Mathf.Floor(time / 1000);
+		int ones = (int)Mathf.Floor(time % 1000 / 100);
+		int tenths = (int)Mathf.Floor(time % 100 / 10);
+		int hundredths = time % 10;
+		wRen.material.mainTexture = texes[tens];
+		xRen.material.mainTexture = texes[ones];
+		yRen.material.mainTexture = texes[10];
+		zRen.material.mainTexture = texes[tenths];
+		zzRen.material.mainTexture = texes[hundredths];
 	}
 }

@@ -27,17 +27,14 @@ public void FadeOff()
 {
 // FadeOff fades bg in step with this card.
 color.a-=Time.deltaTime*speed;
-float b = color.a;
 Color c = bg.renderer.material.color;
-c.a = b;
+c.a = color.a;
 bg.renderer.material.color = c;
 
-float _a = color.a;
 Color _c = renderer.material.color;
-_c.a = _a;
+_c.a = color.a;
 renderer.material.color = _c;
 }
-
 
 void Update () 
 {

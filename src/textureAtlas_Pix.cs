@@ -4,9 +4,9 @@ using UnityEngine;
 [Serializable]
 public class textureAtlas_Pix : MonoBehaviour
 {
-    public float tileWidth;
-    public float tileHeight;
-    public float textureSize;
+    public float tileWidth = 100;
+    public float tileHeight = 100;
+    public float textureSize = 1024;
     public int number;
 
     private float atlasDivW;
@@ -14,13 +14,6 @@ public class textureAtlas_Pix : MonoBehaviour
     private float tileWPercent;
     private float tileHPercent;
     private float startTime;
-
-    public textureAtlas_Pix()
-    {
-        tileWidth = 100;
-        tileHeight = 100;
-        textureSize = 1024;
-    }
 
     /// <summary>
     /// A tile 100 wide on a 1024 texture gives 10.24 tiles per row, floored to 10 columns, and
@@ -37,7 +30,7 @@ public class textureAtlas_Pix : MonoBehaviour
 
     public virtual void UpdateNumbers(int number)
     {
-        Mesh mesh = ((GetComponent(typeof(MeshFilter)) as MeshFilter)).mesh;
+        Mesh mesh = (GetComponent(typeof(MeshFilter)) as MeshFilter).mesh;
         Vector3[] vertices = mesh.vertices;
         Vector2[] uvs = new Vector2[vertices.Length];
         int i = 0;
