@@ -18,4 +18,8 @@ public class AirBurst2 : MonoBehaviour
 			gameObject.transform.position = pos;
 		}
 	}
+	
+	public virtual void Main()
+	{
+	}
 }

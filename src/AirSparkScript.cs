@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityScript.Lang;
 
 [System.Serializable]
 public class AirSparkScript : MonoBehaviour
@@ -29,5 +30,9 @@ public class AirSparkScript : MonoBehaviour
 		}
 		renderer.material.mainTexture = burstFrame[frameCnt];
 		frameCnt2++;
+	}
+	
+	public virtual void Main()
+	{
 	}
 }

@@ -17,4 +17,8 @@ public class ArtBurstSlowdown : MonoBehaviour
 			transform.localPosition = transform.localPosition - new Vector3(cam.lv.x * Mathf.Clamp01(1.5f * slowdown),cam.lv.y * Mathf.Clamp01(1.5f * slowdown),cam.lv.z * slowdown);
 		}
 	}
+	
+	public virtual void Main()
+	{
+	}
 }

@@ -10,4 +10,8 @@ public class Artifact : MonoBehaviour
 		pos.z = -100;
 		transform.position = pos;
 	}
+	
+	public virtual void Main()
+	{
+	}
 }

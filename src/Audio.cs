@@ -16,4 +16,8 @@ public class Audio : MonoBehaviour
 			audio.Play();
 		}
 	}
+	
+	public virtual void Main()
+	{
+	}
 }

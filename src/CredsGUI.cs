@@ -1,4 +1,6 @@
 using UnityEngine;
+using Boo.Lang;
+using UnityScript.Lang;
 using System.Collections;
 
 [System.Serializable]
@@ -293,5 +295,9 @@ public class CredsGUI : MonoBehaviour
 		{
 			fader.animation.Play("faderOut");
 		}
+	}
+	
+	public virtual void Main()
+	{
 	}
 }

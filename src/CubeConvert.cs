@@ -32,4 +32,8 @@ public class CubeConvert : MonoBehaviour
 			}
 		}
 	}
+	
+	public virtual void Main()
+	{
+	}
 }

@@ -55,4 +55,8 @@ public class CusAScript : MonoBehaviour
 		eightObjShadow.material.mainTexture = texesShad[8];
 		zeroObjShadow.material.mainTexture = texesShad[0];
 	}
+	
+	public virtual void Main()
+	{
+	}
 }

@@ -21,18 +21,15 @@ public partial class CustomizeGUI : MonoBehaviour
 		tarPatColorSwitcher = -8f * Mathf.Clamp(aspectMult, 1f, 2f);
 		// Turns a 0..1 channel into the slider's local x, from 0.48 down to -0.48. The default 0.4
 		// gives 0.096.
-		float num = -baseColor.r * 0.96f + 0.48f;
-		Vector3 localPosition = rBaseSlider.transform.localPosition;
-		localPosition.x = num;
-		rBaseSlider.transform.localPosition = localPosition;
-		float num2 = -baseColor.g * 0.96f + 0.48f;
-		Vector3 localPosition2 = gBaseSlider.transform.localPosition;
-		localPosition2.x = num2;
-		gBaseSlider.transform.localPosition = localPosition2;
-		float num3 = -baseColor.b * 0.96f + 0.48f;
-		Vector3 localPosition3 = bBaseSlider.transform.localPosition;
-		localPosition3.x = num3;
-		bBaseSlider.transform.localPosition = localPosition3;
+		Vector3 rBaseSliderPos = rBaseSlider.transform.localPosition;
+		rBaseSliderPos.x = -baseColor.r * 0.96f + 0.48f;
+		rBaseSlider.transform.localPosition = rBaseSliderPos;
+		Vector3 gBaseSliderPos = gBaseSlider.transform.localPosition;
+		gBaseSliderPos.x = -baseColor.g * 0.96f + 0.48f;
+		gBaseSlider.transform.localPosition = gBaseSliderPos;
+		Vector3 bBaseSliderPos = bBaseSlider.transform.localPosition;
+		bBaseSliderPos.x = -baseColor.b * 0.96f + 0.48f;
+		bBaseSlider.transform.localPosition = bBaseSliderPos;
 		customizeButtonTar = new Vector3(0f, 1f, 3f);
 		// When coming from the customise menu, the three tabs are first snapped to their start
 		// poses so they animate out from there.
@@ -55,14 +52,12 @@ public partial class CustomizeGUI : MonoBehaviour
 		// menu it is tweened there through tarMenuTabX/Y instead.
 		if (oldState != "cusMenu")
 		{
-			float x = tarBase.x;
-			Vector3 localPosition4 = menuTab.transform.localPosition;
-			localPosition4.x = x;
-			menuTab.transform.localPosition = localPosition4;
-			float y = tarBase.y;
-			Vector3 localPosition5 = menuTab.transform.localPosition;
-			localPosition5.y = y;
-			menuTab.transform.localPosition = localPosition5;
+			Vector3 menuTabPos = menuTab.transform.localPosition;
+			menuTabPos.x = tarBase.x;
+			menuTab.transform.localPosition = menuTabPos;
+			menuTabPos = menuTab.transform.localPosition;
+			menuTabPos.y = tarBase.y;
+			menuTab.transform.localPosition = menuTabPos;
 		}
 		else
 		{
@@ -109,18 +104,15 @@ public partial class CustomizeGUI : MonoBehaviour
 		if (patSubState == "color")
 		{
 			patternMenuButtonMat.mainTexture = patternMenuButtonTex[0];
-			float num = -patColor.r * 0.96f + 0.48f;
-			Vector3 localPosition = rPatSlider.transform.localPosition;
-			localPosition.x = num;
-			rPatSlider.transform.localPosition = localPosition;
-			float num2 = -patColor.g * 0.96f + 0.48f;
-			Vector3 localPosition2 = gPatSlider.transform.localPosition;
-			localPosition2.x = num2;
-			gPatSlider.transform.localPosition = localPosition2;
-			float num3 = -patColor.b * 0.96f + 0.48f;
-			Vector3 localPosition3 = bPatSlider.transform.localPosition;
-			localPosition3.x = num3;
-			bPatSlider.transform.localPosition = localPosition3;
+			Vector3 rPatSliderPos = rPatSlider.transform.localPosition;
+			rPatSliderPos.x = -patColor.r * 0.96f + 0.48f;
+			rPatSlider.transform.localPosition = rPatSliderPos;
+			Vector3 gPatSliderPos = gPatSlider.transform.localPosition;
+			gPatSliderPos.x = -patColor.g * 0.96f + 0.48f;
+			gPatSlider.transform.localPosition = gPatSliderPos;
+			Vector3 bPatSliderPos = bPatSlider.transform.localPosition;
+			bPatSliderPos.x = -patColor.b * 0.96f + 0.48f;
+			bPatSlider.transform.localPosition = bPatSliderPos;
 			tarPatternSelector = -1.9f * Mathf.Clamp(aspectMult, 1f, 2f);
 			tarPatColorSwitcher = -1.66f * Mathf.Clamp(aspectMult, 1f, 2f) - 0.99f;
 			tarRPat = 1.21f;
@@ -145,14 +137,12 @@ public partial class CustomizeGUI : MonoBehaviour
 		tarBase = new Vector3(-2.7f, 2.7f, 14f);
 		tarBoosters = new Vector3(2.7f, 2.7f, 14f);
 		tarPattern = new Vector3(0f, 2.7f, 14f);
-		float x = tarPattern.x;
-		Vector3 localPosition4 = menuTab.transform.localPosition;
-		localPosition4.x = x;
-		menuTab.transform.localPosition = localPosition4;
-		float y = tarPattern.y;
-		Vector3 localPosition5 = menuTab.transform.localPosition;
-		localPosition5.y = y;
-		menuTab.transform.localPosition = localPosition5;
+		Vector3 menuTabPos = menuTab.transform.localPosition;
+		menuTabPos.x = tarPattern.x;
+		menuTab.transform.localPosition = menuTabPos;
+		menuTabPos = menuTab.transform.localPosition;
+		menuTabPos.y = tarPattern.y;
+		menuTab.transform.localPosition = menuTabPos;
 		curMenuTabColor = patColor;
 		curMenuTabColor.a = 0f;
 		tarRGBboost = 9f * Mathf.Clamp(aspectMult, 1f, 2f);
@@ -167,10 +157,9 @@ public partial class CustomizeGUI : MonoBehaviour
 		tarCam = new Vector3(-2.8f, -10.2f, -15f);
 		tarCamRo = Quaternion.Euler(28.7f, 0f, 0f);
 		cusArtifactInfoTar = new Vector3(-0.68f * Mathf.Clamp(aspectMult, 1f, 2f), 0.8f, 14f);
-		float num4 = offsetX;
-		Vector3 localPosition6 = offsetSlider.transform.localPosition;
-		localPosition6.x = num4;
-		offsetSlider.transform.localPosition = localPosition6;
+		Vector3 offsetSliderPos = offsetSlider.transform.localPosition;
+		offsetSliderPos.x = offsetX;
+		offsetSlider.transform.localPosition = offsetSliderPos;
 		go = true;
 		patSubGo = true;
 	}
@@ -181,10 +170,9 @@ public partial class CustomizeGUI : MonoBehaviour
 		moveTime2 = Time.time;
 		// The list is snapped to the saved scroll position first, and its target uses the same x,
 		// so only y and z animate.
-		float x = patListSelectedXpos;
-		Vector3 localPosition = patternList.transform.localPosition;
-		localPosition.x = x;
-		patternList.transform.localPosition = localPosition;
+		Vector3 patternListPos = patternList.transform.localPosition;
+		patternListPos.x = patListSelectedXpos;
+		patternList.transform.localPosition = patternListPos;
 		tarPatternList = new Vector3(patListSelectedXpos, -0.35f, 13f);
 		patSubState = "browser";
 		patternMenuButtonMat.mainTexture = patternMenuButtonTex[1];
@@ -227,14 +215,12 @@ public partial class CustomizeGUI : MonoBehaviour
 		tarPattern = new Vector3(0f, 2.7f, 14f);
 		// This reads boosterColor, so boosterColor must already be built from boosterR/G/B.
 		setHueSlider();
-		float x = tarBoosters.x;
-		Vector3 localPosition = menuTab.transform.localPosition;
-		localPosition.x = x;
-		menuTab.transform.localPosition = localPosition;
-		float y = tarBoosters.y;
-		Vector3 localPosition2 = menuTab.transform.localPosition;
-		localPosition2.y = y;
-		menuTab.transform.localPosition = localPosition2;
+		Vector3 menuTabPos = menuTab.transform.localPosition;
+		menuTabPos.x = tarBoosters.x;
+		menuTab.transform.localPosition = menuTabPos;
+		menuTabPos = menuTab.transform.localPosition;
+		menuTabPos.y = tarBoosters.y;
+		menuTab.transform.localPosition = menuTabPos;
 		curMenuTabColor = boosterColor;
 		curMenuTabColor.a = 0f;
 		tarRGBboost = 0f;
@@ -282,33 +268,29 @@ public partial class CustomizeGUI : MonoBehaviour
 		else
 		{
 			// In every other case the info panel is parked at y 100.
-			int num = 100;
-			Vector3 localPosition = cusArtifactInfo.transform.localPosition;
-			localPosition.y = num;
-			cusArtifactInfo.transform.localPosition = localPosition;
+			Vector3 cusArtifactInfoPos = cusArtifactInfo.transform.localPosition;
+			cusArtifactInfoPos.y = 100;
+			cusArtifactInfo.transform.localPosition = cusArtifactInfoPos;
 		}
 	}
 
 	public virtual void populateTexes()
 	{
-		int num = default(int);
-		num = 0;
+		int num = 0;
 		// thumbRen must have at least texes.Length slots. ThumbScript.texNum links each thumbnail
 		// back to its texture index.
 		while (num < texes.Length)
 		{
-			Transform transform;
-			UnityEngine.Object obj = UnityEngine.Object.Instantiate(thumbPF, Vector3.zero, Quaternion.identity);
-			transform = ((obj is Transform) ? ((Transform)obj) : null);
+			Transform transform = UnityEngine.Object.Instantiate(thumbPF, Vector3.zero, Quaternion.identity) as Transform;
 			transform.parent = thumbListTrans;
 			// Lays the thumbnails out in two rows, filling columns left to right. Index 5 goes to
 			// (2.5, -1.5) and index 4 goes to (2.5, -0.5).
 			transform.localPosition = new Vector3(Mathf.Floor(num / 2f) + 0.5f, -(num % 2) - 0.5f, 0f);
 			transform.localEulerAngles = new Vector3(90f, 180f, 0f);
 			transform.localScale = new Vector3(0.9f, 0.9f, 0.9f);
-			thumbRen[num] = ((Component)transform).GetComponent(typeof(Renderer)) as Renderer;
+			thumbRen[num] = transform.GetComponent(typeof(Renderer)) as Renderer;
 			thumbRen[num].materials[0].mainTexture = texes[num];
-			ThumbScript component = ((Component)transform).GetComponent("ThumbScript") as ThumbScript;
+			ThumbScript component = transform.GetComponent("ThumbScript") as ThumbScript;
 			component.texNum = num;
 			num++;
 		}
@@ -408,8 +390,8 @@ public partial class CustomizeGUI : MonoBehaviour
 		maxLevel = PlayerPrefs.GetInt("MaxLevel", 0);
 		// Level is divided as an int before Mathf.Floor, so the Floor changes nothing: a saved
 		// level of 25 gives world 2, and levels 0 to 9 give world 0.
-		worldNum = (int)Mathf.Floor((float)(PlayerPrefs.GetInt("Level", 0) / 10));
-		maxWorld = (int)Mathf.Floor((float)(maxLevel / 10));
+		worldNum = (int)Mathf.Floor(PlayerPrefs.GetInt("Level", 0) / 10);
+		maxWorld = (int)Mathf.Floor(maxLevel / 10);
 		tutorialState = PlayerPrefs.GetInt("TutorialState", 0);
 		cinemaState = PlayerPrefs.GetInt("CinemaState", 0);
 		// FromLS is cleared on every load.
@@ -461,10 +443,13 @@ public partial class CustomizeGUI : MonoBehaviour
 		}
 		// This uses the same mapping as the colour sliders: 0 puts the knob at x 0.48 and 1 puts
 		// it at -0.48.
-		float x = -sliderValue * 0.96f + 0.48f;
-		Vector3 localPosition = rgbBoostSlider.transform.localPosition;
-		localPosition.x = x;
-		rgbBoostSlider.transform.localPosition = localPosition;
+		Vector3 rgbBoostSliderPos = rgbBoostSlider.transform.localPosition;
+		rgbBoostSliderPos.x = -sliderValue * 0.96f + 0.48f;
+		rgbBoostSlider.transform.localPosition = rgbBoostSliderPos;
+	}
+
+	public virtual void Main()
+	{
 	}
 
 	[Serializable]

@@ -225,49 +225,34 @@ public partial class CustomizeGUI : MonoBehaviour
 	public virtual void reset()
 	{
 		loadData();
-		float num;
-		num = 0.4f;
-		Vector2 vector;
-		vector = patThumbColor.mainTextureOffset;
-		vector.x = num;
-		patThumbColor.mainTextureOffset = vector;
+		Vector2 thumbOffset = patThumbColor.mainTextureOffset;
+		thumbOffset.x = 0.4f;
+		patThumbColor.mainTextureOffset = thumbOffset;
 		populateTexes();
-		float num2;
+		thumbOffset = patThumbColor.mainTextureOffset;
 		// Thumbnail offset is scaled by 1.0416666; e.g. offsetX 0.06 gives 1.0416666 * 0.54 =
 		// 0.5625.
-		num2 = 1.0416666f * (offsetX + 0.48f);
-		Vector2 vector2;
-		vector2 = patThumbColor.mainTextureOffset;
-		vector2.x = num2;
-		patThumbColor.mainTextureOffset = vector2;
+		thumbOffset.x = 1.0416666f * (offsetX + 0.48f);
+		patThumbColor.mainTextureOffset = thumbOffset;
 		bgMat[0].mainTexture = bg[worldNum];
 		i = 0;
 		while (i < 2)
 		{
-			float x;
+			Vector3 localScale = bgObj[i].transform.localScale;
 			// Background width is 98 scaled by the aspect multiplier, held between 1 and 2 so very
 			// wide or narrow screens cannot stretch it further.
-			x = 98 * Mathf.Clamp(aspectMult, 1, 2);
-			Vector3 localScale;
-			localScale = bgObj[i].transform.localScale;
-			localScale.x = x;
+			localScale.x = 98 * Mathf.Clamp(aspectMult, 1, 2);
 			bgObj[i].transform.localScale = localScale;
-			float num3;
+			Vector3 localPosition = bgObj[i].transform.localPosition;
 			// Tiles sit side by side: tile 0 at x 0, tile 1 at 98 times the same clamped
 			// multiplier, so they stay touching at any width.
-			num3 = (float)checked(98 * i) * Mathf.Clamp(aspectMult, 1, 2);
-			Vector3 localPosition;
-			localPosition = bgObj[i].transform.localPosition;
-			localPosition.x = num3;
+			localPosition.x = 98 * i * Mathf.Clamp(aspectMult, 1, 2);
 			bgObj[i].transform.localPosition = localPosition;
-			i = checked(i + 1);
+			i++;
 		}
-		int r;
-		r = 1;
-		Color color;
-		color = introBG.color;
-		color.a = r;
-		introBG.color = color;
+		Color introColor = introBG.color;
+		introColor.a = 1;
+		introBG.color = introColor;
 		// Syncing oldState here keeps the first state check after a reset from seeing a stale
 		// change.
 		oldState = menuState;
@@ -277,81 +262,48 @@ public partial class CustomizeGUI : MonoBehaviour
 		@base.transform.localPosition = tarBase;
 		boosters.transform.localPosition = tarBoosters;
 		pattern.transform.localPosition = tarPattern;
-		float x2;
-		x2 = tarMenuTabX;
-		Vector3 localPosition2;
-		localPosition2 = menuTab.transform.localPosition;
-		localPosition2.x = x2;
-		menuTab.transform.localPosition = localPosition2;
-		float y;
-		y = tarMenuTabY;
-		Vector3 localPosition3;
-		localPosition3 = menuTab.transform.localPosition;
-		localPosition3.y = y;
-		menuTab.transform.localPosition = localPosition3;
+		Vector3 menuTabPos = menuTab.transform.localPosition;
+		menuTabPos.x = tarMenuTabX;
+		menuTab.transform.localPosition = menuTabPos;
+		menuTabPos = menuTab.transform.localPosition;
+		menuTabPos.y = tarMenuTabY;
+		menuTab.transform.localPosition = menuTabPos;
 		selectL.transform.localPosition = tarSelectL;
 		selectR.transform.localPosition = tarSelectR;
-		float x3;
-		x3 = tarPatternSelector;
-		Vector3 localPosition4;
-		localPosition4 = patternSelector.transform.localPosition;
-		localPosition4.x = x3;
-		patternSelector.transform.localPosition = localPosition4;
+		Vector3 patternSelectorPos = patternSelector.transform.localPosition;
+		patternSelectorPos.x = tarPatternSelector;
+		patternSelector.transform.localPosition = patternSelectorPos;
 		// Textures fill a two-row grid column by column; e.g. curTexNum 5 gives integer 5/2 = 2,
 		// so x 2.5, and 5 % 2 = 1, so y -1.5.
-		patHighLight.transform.localPosition = new Vector3(Mathf.Floor(curTexNum / 2) + 0.5f, checked(0 - curTexNum % 2) - 0.5f, 0);
-		float x4;
-		x4 = offsetX;
-		Vector3 localPosition5;
-		localPosition5 = offsetSlider.transform.localPosition;
-		localPosition5.x = x4;
-		offsetSlider.transform.localPosition = localPosition5;
+		patHighLight.transform.localPosition = new Vector3(Mathf.Floor(curTexNum / 2) + 0.5f, -(curTexNum % 2) - 0.5f, 0);
+		Vector3 offsetSliderPos = offsetSlider.transform.localPosition;
+		offsetSliderPos.x = offsetX;
+		offsetSlider.transform.localPosition = offsetSliderPos;
 		// Read straight from prefs rather than loadData, so a phase just cleared by clearData is
 		// picked up.
 		gamePhase = PlayerPrefs.GetInt("GamePhase", 0);
 		customizeButton.transform.localPosition = customizeButtonTar;
-		float x5;
-		x5 = tarRBase;
-		Vector3 localPosition6;
-		localPosition6 = rBase.transform.localPosition;
-		localPosition6.x = x5;
-		rBase.transform.localPosition = localPosition6;
-		float x6;
-		x6 = tarGBase;
-		Vector3 localPosition7;
-		localPosition7 = gBase.transform.localPosition;
-		localPosition7.x = x6;
-		gBase.transform.localPosition = localPosition7;
-		float x7;
-		x7 = tarBBase;
-		Vector3 localPosition8;
-		localPosition8 = bBase.transform.localPosition;
-		localPosition8.x = x7;
-		bBase.transform.localPosition = localPosition8;
-		float x8;
-		x8 = tarRPat;
-		Vector3 localPosition9;
-		localPosition9 = rPat.transform.localPosition;
-		localPosition9.x = x8;
-		rPat.transform.localPosition = localPosition9;
-		float x9;
-		x9 = tarGPat;
-		Vector3 localPosition10;
-		localPosition10 = gPat.transform.localPosition;
-		localPosition10.x = x9;
-		gPat.transform.localPosition = localPosition10;
-		float x10;
-		x10 = tarBPat;
-		Vector3 localPosition11;
-		localPosition11 = bPat.transform.localPosition;
-		localPosition11.x = x10;
-		bPat.transform.localPosition = localPosition11;
-		float x11;
-		x11 = tarRGBboost;
-		Vector3 localPosition12;
-		localPosition12 = rgbBoost.transform.localPosition;
-		localPosition12.x = x11;
-		rgbBoost.transform.localPosition = localPosition12;
+		Vector3 rBasePos = rBase.transform.localPosition;
+		rBasePos.x = tarRBase;
+		rBase.transform.localPosition = rBasePos;
+		Vector3 gBasePos = gBase.transform.localPosition;
+		gBasePos.x = tarGBase;
+		gBase.transform.localPosition = gBasePos;
+		Vector3 bBasePos = bBase.transform.localPosition;
+		bBasePos.x = tarBBase;
+		bBase.transform.localPosition = bBasePos;
+		Vector3 rPatPos = rPat.transform.localPosition;
+		rPatPos.x = tarRPat;
+		rPat.transform.localPosition = rPatPos;
+		Vector3 gPatPos = gPat.transform.localPosition;
+		gPatPos.x = tarGPat;
+		gPat.transform.localPosition = gPatPos;
+		Vector3 bPatPos = bPat.transform.localPosition;
+		bPatPos.x = tarBPat;
+		bPat.transform.localPosition = bPatPos;
+		Vector3 rgbBoostPos = rgbBoost.transform.localPosition;
+		rgbBoostPos.x = tarRGBboost;
+		rgbBoost.transform.localPosition = rgbBoostPos;
 		Camera.main.transform.localPosition = tarCam;
 		Camera.main.transform.rotation = tarCamRo;
 		// Alpha carries the on/off state (0 or 1), so the highlight shows only while sound is on.
@@ -370,37 +322,25 @@ public partial class CustomizeGUI : MonoBehaviour
 		while (i < 10)
 		{
 			levelBox[i].transform.localPosition = new Vector3(0f, 0f, 1000f);
-			float z;
-			z = 1000;
-			Vector3 localPosition13;
-			localPosition13 = lsn[i].transform.localPosition;
-			localPosition13.z = z;
-			lsn[i].transform.localPosition = localPosition13;
-			float z2;
-			z2 = 1000;
-			Vector3 localPosition14;
-			localPosition14 = lsa[i].transform.localPosition;
-			localPosition14.z = z2;
-			lsa[i].transform.localPosition = localPosition14;
-			if (i < Extensions.get_length(lst))
+			Vector3 lsnPos = lsn[i].transform.localPosition;
+			lsnPos.z = 1000;
+			lsn[i].transform.localPosition = lsnPos;
+			Vector3 lsaPos = lsa[i].transform.localPosition;
+			lsaPos.z = 1000;
+			lsa[i].transform.localPosition = lsaPos;
+			if (i < lst.Length)
 			{
-				float z3;
-				z3 = 1000;
-				Vector3 localPosition15;
-				localPosition15 = lst[i].transform.localPosition;
-				localPosition15.z = z3;
-				lst[i].transform.localPosition = localPosition15;
+				Vector3 lstPos = lst[i].transform.localPosition;
+				lstPos.z = 1000;
+				lst[i].transform.localPosition = lstPos;
 			}
-			if (i < Extensions.get_length(lsc))
+			if (i < lsc.Length)
 			{
-				float z4;
-				z4 = 1000;
-				Vector3 localPosition16;
-				localPosition16 = lsc[i].transform.localPosition;
-				localPosition16.z = z4;
-				lsc[i].transform.localPosition = localPosition16;
+				Vector3 lscPos = lsc[i].transform.localPosition;
+				lscPos.z = 1000;
+				lsc[i].transform.localPosition = lscPos;
 			}
-			i = checked(i + 1);
+			i++;
 		}
 		// Set near the end so anything gated on go only runs once every position above is
 		// restored.
@@ -414,16 +354,15 @@ public partial class CustomizeGUI : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator clearData()
 	{
-		yield return (object)new WaitForSeconds(0.2f);
-		int j;
-		j = 0;
+		yield return new WaitForSeconds(0.2f);
+		int j = 0;
 		// Resets 60 level slots; a time of 99.99 acts as the "no time set" value.
 		while (j < 60)
 		{
-			PlayerPrefs.SetFloat(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Level", j), "Time"), 99.99f);
-			PlayerPrefs.SetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Level", j), "PantherFlag"), 0);
-			PlayerPrefs.SetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Level", j), "ArtCount"), 0);
-			j = checked(j + 1);
+			PlayerPrefs.SetFloat("Level" + j + "Time", 99.99f);
+			PlayerPrefs.SetInt("Level" + j + "PantherFlag", 0);
+			PlayerPrefs.SetInt("Level" + j + "ArtCount", 0);
+			j++;
 		}
 		PlayerPrefs.SetInt("CinemaState", 0);
 		PlayerPrefs.SetInt("TutorialState", 0);
@@ -513,11 +452,9 @@ public partial class CustomizeGUI : MonoBehaviour
 
 	public virtual void FixedUpdate()
 	{
-		bool @is;
-		@is = true;
 		// True only while menuState is "intro" and titleAni is set; times below count from
 		// moveTime.
-		if (@is == (menuState == "intro" && titleAni == @is))
+		if (menuState == "intro" && titleAni)
 		{
 			if (Time.time - moveTime > 5)
 			{
@@ -527,13 +464,10 @@ public partial class CustomizeGUI : MonoBehaviour
 			}
 			if (Time.time - moveTime > 6)
 			{
-				float a;
+				Color titleColor = titleScreenMat.color;
 				// Time.deltaTime * 2 eases alpha toward 1 over a few frames rather than jumping.
-				a = Mathf.Lerp(titleScreenMat.color.a, 1, Time.deltaTime * 2);
-				Color color;
-				color = titleScreenMat.color;
-				color.a = a;
-				titleScreenMat.color = color;
+				titleColor.a = Mathf.Lerp(titleScreenMat.color.a, 1, Time.deltaTime * 2);
+				titleScreenMat.color = titleColor;
 			}
 			if (Time.time - moveTime > 7)
 			{
@@ -542,12 +476,9 @@ public partial class CustomizeGUI : MonoBehaviour
 			if (Time.time - moveTime > 11)
 			{
 				menuState = "introOver";
-				int a2;
-				a2 = 0;
-				Color color2;
-				color2 = introBG.color;
-				color2.a = a2;
-				introBG.color = color2;
+				Color introColor = introBG.color;
+				introColor.a = 0;
+				introBG.color = introColor;
 				// Clearing titleAni stops this block from firing again and calling mainMenu every
 				// step.
 				titleAni = false;
@@ -560,7 +491,7 @@ public partial class CustomizeGUI : MonoBehaviour
 	{
 		loadingScript.loadOn = true;
 		// Wait one fifth of a second so the loading overlay can show before the blocking load.
-		yield return (object)new WaitForSeconds(0.2f);
+		yield return new WaitForSeconds(0.2f);
 		// With CinemaState 0, which clearData sets, scene 2 loads; any other value loads scene 1.
 		if (PlayerPrefs.GetInt("CinemaState", 0) == 0)
 		{
@@ -575,7 +506,7 @@ public partial class CustomizeGUI : MonoBehaviour
 	public virtual IEnumerator loadingCin(int which)
 	{
 		loadingScript.loadOn = true;
-		yield return (object)new WaitForSeconds(0.2f);
+		yield return new WaitForSeconds(0.2f);
 		Application.LoadLevel(which);
 	}
 
@@ -601,7 +532,7 @@ public partial class CustomizeGUI : MonoBehaviour
 			}
 		}
 		selected = "null";
-		yield return (object)new WaitForSeconds(0.3f);
+		yield return new WaitForSeconds(0.3f);
 		// After 0.3 s it deselects only when something is still hit.
 		if (!string.IsNullOrEmpty(hitname))
 		{
@@ -615,81 +546,60 @@ public partial class CustomizeGUI : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator secretRoutine()
 	{
-		MonoBehaviour.print("start");
+		print("start");
 		secretState = 1;
-		float timer;
-		timer = 0;
+		float timer = 0;
+		Vector3 secretButtonPos;
 		while (timer < 2f)
 		{
 			timer += Time.deltaTime;
 			if (secretState == 1)
 			{
-				float x;
-				x = -0.41f;
-				Vector3 localPosition;
-				localPosition = secretButton.transform.localPosition;
-				localPosition.x = x;
-				secretButton.transform.localPosition = localPosition;
+				secretButtonPos = secretButton.transform.localPosition;
+				secretButtonPos.x = -0.41f;
+				secretButton.transform.localPosition = secretButtonPos;
 			}
 			else if (secretState == 2)
 			{
-				float x2;
-				x2 = 0.404f;
-				Vector3 localPosition2;
-				localPosition2 = secretButton.transform.localPosition;
-				localPosition2.x = x2;
-				secretButton.transform.localPosition = localPosition2;
+				secretButtonPos = secretButton.transform.localPosition;
+				secretButtonPos.x = 0.404f;
+				secretButton.transform.localPosition = secretButtonPos;
 			}
 			else if (secretState == 3)
 			{
-				float x3;
-				x3 = -0.27f;
-				Vector3 localPosition3;
-				localPosition3 = secretButton.transform.localPosition;
-				localPosition3.x = x3;
-				secretButton.transform.localPosition = localPosition3;
+				secretButtonPos = secretButton.transform.localPosition;
+				secretButtonPos.x = -0.27f;
+				secretButton.transform.localPosition = secretButtonPos;
 			}
 			else if (secretState == 4)
 			{
-				int x4;
-				x4 = 0;
-				Vector3 localPosition4;
-				localPosition4 = secretButton.transform.localPosition;
-				localPosition4.x = x4;
-				secretButton.transform.localPosition = localPosition4;
+				secretButtonPos = secretButton.transform.localPosition;
+				secretButtonPos.x = 0;
+				secretButton.transform.localPosition = secretButtonPos;
 				// Reaching step 4 gives 2 more seconds and moves on to step 5, so the second half
 				// has its own window.
 				timer -= 2f;
-				secretState = checked(secretState + 1);
+				secretState++;
 			}
 			else if (secretState == 5)
 			{
-				int x5;
-				x5 = 0;
-				Vector3 localPosition5;
-				localPosition5 = secretButton.transform.localPosition;
-				localPosition5.x = x5;
-				secretButton.transform.localPosition = localPosition5;
+				secretButtonPos = secretButton.transform.localPosition;
+				secretButtonPos.x = 0;
+				secretButton.transform.localPosition = secretButtonPos;
 			}
 			else if (secretState == 6)
 			{
-				float x6;
-				x6 = -0.41f;
-				Vector3 localPosition6;
-				localPosition6 = secretButton.transform.localPosition;
-				localPosition6.x = x6;
-				secretButton.transform.localPosition = localPosition6;
+				secretButtonPos = secretButton.transform.localPosition;
+				secretButtonPos.x = -0.41f;
+				secretButton.transform.localPosition = secretButtonPos;
 			}
 			else if (secretState == 7)
 			{
-				float x7;
-				x7 = 0.71f;
-				Vector3 localPosition7;
-				localPosition7 = secretButton.transform.localPosition;
-				localPosition7.x = x7;
-				secretButton.transform.localPosition = localPosition7;
+				secretButtonPos = secretButton.transform.localPosition;
+				secretButtonPos.x = 0.71f;
+				secretButton.transform.localPosition = secretButtonPos;
 			}
-			yield return (object)null;
+			yield return null;
 		}
 		// After time runs out, ending at step 3 gives Winner(1) and reaching step 8 gives
 		// Winner(2); any other state gives nothing.
@@ -709,13 +619,10 @@ public partial class CustomizeGUI : MonoBehaviour
 		}
 		// Always resets the state and button position, whether or not the sequence matched.
 		secretState = 0;
-		float x8;
-		x8 = 0.71f;
-		Vector3 localPosition8;
-		localPosition8 = secretButton.transform.localPosition;
-		localPosition8.x = x8;
-		secretButton.transform.localPosition = localPosition8;
-		MonoBehaviour.print("end");
+		secretButtonPos = secretButton.transform.localPosition;
+		secretButtonPos.x = 0.71f;
+		secretButton.transform.localPosition = secretButtonPos;
+		print("end");
 	}
 
 	public virtual void calcAspectMult()

@@ -16,4 +16,8 @@ public class Debris : MonoBehaviour
 			rb.AddForce(0, 50, Zspeed * 8);
 		}
 	}
+	
+	public void Main () 
+	{
+	}
 }

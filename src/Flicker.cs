@@ -28,4 +28,8 @@ public class Flicker : MonoBehaviour
 			lastTime = Time.time;
 		}
 	}
+
+	public void Main () 
+	{
+	}
 }

@@ -34,4 +34,8 @@ public class FlickerRot : MonoBehaviour
 			lastTime = Time.time;
 		}
 	}
+
+	public void Main() 
+	{
+	}
 }

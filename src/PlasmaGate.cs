@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.CompilerServices;
 using UnityEngine;
 
 [Serializable]
@@ -37,5 +38,9 @@ public class PlasmaGate : MonoBehaviour
 			}
 			i++;
 		}
+	}
+
+	public virtual void Main()
+	{
 	}
 }

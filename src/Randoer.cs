@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.CompilerServices;
 using UnityEngine;
 
 [Serializable]
@@ -20,5 +21,9 @@ public class Randoer : MonoBehaviour
 		int y = UnityEngine.Random.Range(-yRange, yRange + 1);
 		int z = UnityEngine.Random.Range(-zRange, zRange + 1);
 		transform.position += new Vector3(x * xBy, y * xBy, z * xBy);
+	}
+
+	public virtual void Main()
+	{
 	}
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.CompilerServices;
 using UnityEngine;
 
 [Serializable]
@@ -19,5 +20,9 @@ public class TitleScript : MonoBehaviour
 	{
 		titlePlane.renderer.material.mainTexture = texes[worldNum];
 		titlePlaneShad.renderer.material.mainTexture = texesShadow[worldNum];
+	}
+
+	public virtual void Main()
+	{
 	}
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.CompilerServices;
 using UnityEngine;
 
 [Serializable]
@@ -31,5 +32,9 @@ public class VCNScript : MonoBehaviour
 		yRen.material.mainTexture = texes[10];
 		zRen.material.mainTexture = texes[tenths];
 		zzRen.material.mainTexture = texes[hundredths];
+	}
+
+	public virtual void Main()
+	{
 	}
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.CompilerServices;
 using UnityEngine;
 
 [Serializable]
@@ -13,5 +14,9 @@ public class artifactColor : MonoBehaviour
 		// The parameter, not the same-named field, picks the shader property; material gives this
 		// renderer its own instance.
 		gameObject.renderer.material.SetColor(channel, artColor);
+	}
+
+	public virtual void Main()
+	{
 	}
 }

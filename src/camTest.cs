@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.CompilerServices;
 using UnityEngine;
 
 [Serializable]
@@ -9,5 +10,9 @@ public class camTest : MonoBehaviour
 		// Viewport coordinates: the view starts at the screen's horizontal middle, and it is
 		// reapplied every frame.
 		camera.rect = new Rect(0.5f, 0f, 1f, 1f);
+	}
+
+	public virtual void Main()
+	{
 	}
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.CompilerServices;
 using UnityEngine;
 
 [Serializable]
@@ -27,5 +28,9 @@ public class dc : MonoBehaviour
 			plane.localScale = localScale;
 			i++;
 		}
+	}
+
+	public virtual void Main()
+	{
 	}
 }

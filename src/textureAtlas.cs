@@ -16,7 +16,7 @@ public class textureAtlas : MonoBehaviour
     {
         // Reading .mesh gives this object its own mesh copy, so the new UVs change only this
         // object.
-        Mesh mesh = (GetComponent(typeof(MeshFilter)) as MeshFilter).mesh;
+        Mesh mesh = ((GetComponent(typeof(MeshFilter)) as MeshFilter)).mesh;
         Vector3[] vertices = mesh.vertices;
         Vector2[] uvs = new Vector2[vertices.Length];
         for(int i = 0; i < uvs.Length; i++)

@@ -30,7 +30,7 @@ public class textureAtlas_Pix : MonoBehaviour
 
     public virtual void UpdateNumbers(int number)
     {
-        Mesh mesh = (GetComponent(typeof(MeshFilter)) as MeshFilter).mesh;
+        Mesh mesh = ((GetComponent(typeof(MeshFilter)) as MeshFilter)).mesh;
         Vector3[] vertices = mesh.vertices;
         Vector2[] uvs = new Vector2[vertices.Length];
         int i = 0;

@@ -13,7 +13,7 @@ public class textureAtlas_onStart : MonoBehaviour
     /// </summary>
     public virtual void Start()
     {
-        Mesh mesh = (GetComponent(typeof(MeshFilter)) as MeshFilter).mesh;
+        Mesh mesh = ((GetComponent(typeof(MeshFilter)) as MeshFilter)).mesh;
         Vector3[] vertices = mesh.vertices;
         Vector2[] uvs = new Vector2[vertices.Length];
         for(int i = 0; i < uvs.Length; i++)

@@ -1,6 +1,6 @@
 // Replacement for the UnityScript runtime (Boo.Lang is not served by NuGet): only the members
-// the converted scripts call, written from the callers (CustomizeGUI's generator and string
-// concatenation).
+// the converted scripts call, written from the callers (CustomizeGUI's generator; the scripts
+// import Boo.Lang.Runtime but call nothing in it).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -63,9 +63,5 @@ namespace Boo.Lang.Runtime
 {
 	public static class RuntimeServices
 	{
-		public static string op_Addition(string lhs, object rhs)
-		{
-			return lhs + rhs;
-		}
 	}
 }
