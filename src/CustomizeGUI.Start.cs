@@ -5,7 +5,7 @@ public partial class CustomizeGUI : MonoBehaviour{
 	
 	IEnumerator Start () {
 		Time.timeScale = 1;
-		// The "FirstTime" check only passes once clearData has written its sentinel on line 131.
+		// The "FirstTime" check only passes once clearData has written its sentinel.
 		// Because clearData first waits 0.2 s, that write happens after Start has already called
 		// reset and initAssets(0).
 		if (PlayerPrefs.GetInt("FirstTime") != 666){

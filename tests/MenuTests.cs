@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// The menu scene's jobs (first start, options, clear data, secret, level select, world change,
+// What the menu scene does (first start, options, clear data, secret, level select, world change,
 // world 6, ship change, base, pattern, boosters, zoom, start a level, return, music), played
 // through the example's scene and clicks.
 public class MenuTests

@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// The rules the menu jobs rest on: level slots by game phase, touch input.
+// The rules the menu rests on: level slots by game phase, touch input.
 public class RuleTests
 {
 	[Fact]
