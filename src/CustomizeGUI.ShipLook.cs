@@ -54,8 +54,6 @@ public partial class CustomizeGUI : MonoBehaviour
 		{
 			Vector3 menuTabPos = menuTab.transform.localPosition;
 			menuTabPos.x = tarBase.x;
-			menuTab.transform.localPosition = menuTabPos;
-			menuTabPos = menuTab.transform.localPosition;
 			menuTabPos.y = tarBase.y;
 			menuTab.transform.localPosition = menuTabPos;
 		}
@@ -139,8 +137,6 @@ public partial class CustomizeGUI : MonoBehaviour
 		tarPattern = new Vector3(0f, 2.7f, 14f);
 		Vector3 menuTabPos = menuTab.transform.localPosition;
 		menuTabPos.x = tarPattern.x;
-		menuTab.transform.localPosition = menuTabPos;
-		menuTabPos = menuTab.transform.localPosition;
 		menuTabPos.y = tarPattern.y;
 		menuTab.transform.localPosition = menuTabPos;
 		curMenuTabColor = patColor;
@@ -217,8 +213,6 @@ public partial class CustomizeGUI : MonoBehaviour
 		setHueSlider();
 		Vector3 menuTabPos = menuTab.transform.localPosition;
 		menuTabPos.x = tarBoosters.x;
-		menuTab.transform.localPosition = menuTabPos;
-		menuTabPos = menuTab.transform.localPosition;
 		menuTabPos.y = tarBoosters.y;
 		menuTab.transform.localPosition = menuTabPos;
 		curMenuTabColor = boosterColor;

@@ -264,8 +264,6 @@ public partial class CustomizeGUI : MonoBehaviour
 		pattern.transform.localPosition = tarPattern;
 		Vector3 menuTabPos = menuTab.transform.localPosition;
 		menuTabPos.x = tarMenuTabX;
-		menuTab.transform.localPosition = menuTabPos;
-		menuTabPos = menuTab.transform.localPosition;
 		menuTabPos.y = tarMenuTabY;
 		menuTab.transform.localPosition = menuTabPos;
 		selectL.transform.localPosition = tarSelectL;
@@ -466,7 +464,7 @@ public partial class CustomizeGUI : MonoBehaviour
 			{
 				Color titleColor = titleScreenMat.color;
 				// Time.deltaTime * 2 eases alpha toward 1 over a few frames rather than jumping.
-				titleColor.a = Mathf.Lerp(titleScreenMat.color.a, 1, Time.deltaTime * 2);
+				titleColor.a = Mathf.Lerp(titleColor.a, 1, Time.deltaTime * 2);
 				titleScreenMat.color = titleColor;
 			}
 			if (Time.time - moveTime > 7)
